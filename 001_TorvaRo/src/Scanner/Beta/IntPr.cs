@@ -1,0 +1,9 @@
+namespace TorvaRo.Scanner.Beta
+{
+  /// <summary>
+  /// No members.
+  /// </summary>
+  class IntPr
+  {
+  }
+}
