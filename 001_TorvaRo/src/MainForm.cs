@@ -714,7 +714,7 @@ namespace TorvaRo
                 Properties.Settings.Default.Resolution = this.postCalibrateRes;
 
                 // The menu is updated to show whatever resolution is in force after calibration.
-                mnuResolution.BeginInvoke(new Action<string>((value) => { mnuResolution.Text = value; }), new object[] { Properties.Settings.Default.Resolution });                
+                BeginInvoke(new Action<string>((value) => { mnuResolution.Text = value; }), new object[] { Properties.Settings.Default.Resolution });                
             }
             else
             {

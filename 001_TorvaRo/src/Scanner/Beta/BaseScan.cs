@@ -5,12 +5,10 @@ using LibUsbDotNet;
 using LibUsbDotNet.Main;
 
 using Image = System.Drawing.Image;
-using LibUsbDotNet.LibUsb;
 using Microsoft.Win32;
 using System.Security.Principal;
 using System.Security.AccessControl;
 using System.Diagnostics.Eventing.Reader;
-using LibUsbDotNet.Descriptors;
 using TorvaRo.Properties;
 using TorvaRo.Utils;
 using System.Drawing;

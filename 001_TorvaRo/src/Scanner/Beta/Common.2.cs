@@ -1,4 +1,6 @@
-using TorvaRo.My;
+using System.ComponentModel;
+using LibUsbDotNet;
+using TorvaRo.Properties;
 
 namespace TorvaRo.Scanner.Beta
 {
@@ -22,5 +24,18 @@ namespace TorvaRo.Scanner.Beta
         public static bool GoingHome = false;
 
         public static bool Calibrating = false;
+
+        /// <summary>
+        /// Ends the bulk transfers in progress after a scan failed or was stopped, and drops the
+        /// lines read so far, so that the ExecuteInit which follows brings the scanner home.
+        /// </summary>
+        public static void Abort(BackgroundWorker backgroundWorker, IUsbDevice aDevice, UsbEndpointWriter aWriter, UsbEndpointReader aReader)
+        {
+            if (aReader != null)
+                aReader.Abort();
+            if (aWriter != null)
+                aWriter.Abort();
+            Shared.bytesRead.Clear();
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace TorvaRo.Scanner.Beta
     /// GoingHome flags come from BaseScan, and the transfer helpers and their shared state come
     /// from Shared.
     /// </summary>
-    class Common : BaseScan
+    partial class Common : BaseScan
     {
         /// <summary>
         /// Runs the full start-up on aDevice. It reads the descriptors, writes the settings in a

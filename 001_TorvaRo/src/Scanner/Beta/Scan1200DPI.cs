@@ -59,7 +59,7 @@ namespace TorvaRo.Scanner.Beta
         {
             // Only this check, the next one and the one just before the read buffers skip
             // cancellation while calibrating.
-            if (!TorvaRo.Scanner.Common.Calibrating && backgroundWorker.CancellationPending)
+            if (!TorvaRo.Scanner.Beta.Common.Calibrating && backgroundWorker.CancellationPending)
             {
                 // Progress -1 marks an abort, and every throwing check raises it before the throw.
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -67,7 +67,7 @@ namespace TorvaRo.Scanner.Beta
             }
             // PreExecute receives the same 0x4b0 and height as the rest of the scan.
             BaseScan.PreExecute(0x4b0, aHeight);
-            if (!TorvaRo.Scanner.Common.Calibrating && backgroundWorker.CancellationPending)
+            if (!TorvaRo.Scanner.Beta.Common.Calibrating && backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
@@ -1892,7 +1892,7 @@ namespace TorvaRo.Scanner.Beta
             }
             // Like the first two checks of the method, this one is skipped while calibrating. The
             // checks between them abort even during calibration.
-            if (!TorvaRo.Scanner.Common.Calibrating && backgroundWorker.CancellationPending)
+            if (!TorvaRo.Scanner.Beta.Common.Calibrating && backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
@@ -1909,7 +1909,7 @@ namespace TorvaRo.Scanner.Beta
             // Set only here, just before polling. The setup transfers above ran with its earlier
             // value, and the value is not restored when the method returns.
             TorvaRo.Scanner.Shared.USBControlTransferDelay = 10;
-            if (!TorvaRo.Scanner.Common.Calibrating)
+            if (!TorvaRo.Scanner.Beta.Common.Calibrating)
             {
                 BaseScan.RaiseProgressChangedEvent(30);
             }
@@ -1960,7 +1960,7 @@ namespace TorvaRo.Scanner.Beta
                     // steps of chunkSize.
                     totalRead += chunkSize;
                 }
-                if (!TorvaRo.Scanner.Common.Calibrating)
+                if (!TorvaRo.Scanner.Beta.Common.Calibrating)
                 {
                     // Progress runs from 30 to 100 over the read. Example: capacity 1,000,000 and
                     // totalRead 500,000 give 30 + 500,000 × 70 / 1,000,000 = 65. With an odd
@@ -2067,7 +2067,7 @@ namespace TorvaRo.Scanner.Beta
                 // Runs in calibration too, on the same bytesRead. Only the finalize step and the
                 // 100 report are skipped while calibrating.
                 TorvaRo.Scanner.Shared.UpdateScanImage1200DPI(TorvaRo.Scanner.Shared.bytesRead, 0x4b0, true, aHeight);
-                if (!TorvaRo.Scanner.Common.Calibrating)
+                if (!TorvaRo.Scanner.Beta.Common.Calibrating)
                 {
                     // finalizeImage takes the height first and 0x4b0 second, the reverse of the
                     // order of UpdateScanImage1200DPI's last two arguments.

@@ -1,4 +1,4 @@
-using TorvaRo.Util;
+using TorvaRo.Utils;
 
 namespace TorvaRo.Scanner.Beta
 {

@@ -17,5 +17,10 @@ namespace TorvaRo.Scanner.Beta
             // The 600 DPI scan height comes from Shared.
             Execute(Shared.getHeight(600), backgroundWorker, ref aDevice, ref aWriter, ref aReader);
         }
+
+        public static void Execute(int aHeight, BackgroundWorker backgroundWorker, ref IUsbDevice aDevice, ref UsbEndpointWriter aWriter, ref UsbEndpointReader aReader)
+        {
+            ScanGeneric.Execute(600, CalVals, aHeight, backgroundWorker, ref aDevice, ref aWriter, ref aReader);
+        }
     }
 }
