@@ -918,7 +918,8 @@ namespace TorvaRo
                     Properties.Settings.Default.DebugOutput = false;
 
                 Properties.Settings.Default.Save();
-                Application.Exit();
+                // Posted after the save, so the UI thread saves the image before it exits.
+                BeginInvoke(new Action(Application.Exit));
             }
         }
 
@@ -1117,7 +1118,7 @@ namespace TorvaRo
                 // Untitled2.PNG. For ICAP the counter follows the name, which already ends in the
                 // format text.
                 int i = 1;
-                while (File.Exists(filename + i.ToString() + "." + Properties.Settings.Default.ImageFormat))
+                while (File.Exists(filename + i.ToString() + "." + Properties.Settings.Default.ImageFormat) || File.Exists(filename + i.ToString() + "." + Properties.Settings.Default.ImageFormat.ToLower()))
                     i++;
 
                 filename = filename + i.ToString() + "." + Properties.Settings.Default.ImageFormat;
@@ -1811,6 +1812,11 @@ namespace TorvaRo
             if (ApplicationDeployment.IsNetworkDeployed)
                 return Application.UserAppDataPath + "\\1.0.0.0\\user.config";
 
+            // Mono's settings provider keeps user.config in a folder it names itself.
+            Type monoSettingsProvider = typeof(LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider");
+            if (monoSettingsProvider != null)
+                return (string)monoSettingsProvider.GetProperty("UserLocalFullPath", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null, null);
+
             return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
         }
 
@@ -1829,6 +1835,8 @@ namespace TorvaRo
             // restarts the app right after, so the copied file is what gets loaded.
             Properties.Settings.Default.Save();
             File.Copy(aSource, configFile, true);
+            // Loaded at once, so that the save on the way out writes the imported values.
+            Properties.Settings.Default.Reload();
         }
 
         private void mnuImport_Click(object sender, EventArgs e)

@@ -1,0 +1,147 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using LibUsbDotNet;
+using TorvaRo.Properties;
+using TorvaRo.Scanner;
+using TorvaRo.Scanner.Beta;
+using Xunit;
+
+namespace TorvaRo.Tests
+{
+    public class ScanTests : IDisposable
+    {
+        public ScanTests()
+        {
+            Settings.Default.PageHeight100DPI = 0.05;
+            Settings.Default.PageHeight300DPI = 0.05;
+            Settings.Default.PageHeight600DPI = 0.05;
+            Settings.Default.PageHeight1200DPI = 0.005;
+            Settings.Default.Last300DPICalibration = DateTime.Now;
+            Settings.Default.Last600DPICalibration = DateTime.Now;
+            Common.Calibrating = false;
+        }
+
+        public void Dispose()
+        {
+            TestScanner.Detach();
+        }
+
+        private static void AssertPixels(Bitmap bitmap, int width, int height)
+        {
+            for (int y = 0; y < height; y += 3)
+                for (int x = 0; x < width; x += 97)
+                {
+                    Color c = bitmap.GetPixel(x, y);
+                    byte[] expected = TestScanner.Pattern(x, y);
+                    Assert.Equal(expected, new byte[] { c.R, c.G, c.B });
+                }
+        }
+
+        [Fact]
+        public void ScanAt300DpiThroughTheWorkersChainShowsTheScannerLines()
+        {
+            int width = Shared.getWidth(300);
+            int height = Shared.getHeight(300);
+            TestScanner.Attach(width, height, TestScanner.Pattern);
+            BackgroundWorker worker = TestScanner.Worker();
+            UsbEndpointWriter writer;
+            UsbEndpointReader reader;
+            IUsbDevice device = TestScanner.Open(out writer, out reader);
+
+            Common.ExecuteInit(worker, ref device, ref writer, ref reader, false);
+            Common.Calibrating = true;
+            Scan100DPI.Execute(100, worker, ref device, ref writer, ref reader);
+            Common.Calibrating = false;
+            Common.ExecuteInit(worker, ref device, ref writer, ref reader, false);
+            Common.ExecuteInit(worker, ref device, ref writer, ref reader, false);
+            Scan300DPI.Execute(worker, ref device, ref writer, ref reader);
+
+            AssertPixels(Shared.ScanBitmapInternal, width, height);
+            Assert.Equal(new Size(2550, height), Shared.ScanBitmap.Size);
+            Assert.Equal(300f, Shared.ScanBitmap.HorizontalResolution);
+            Assert.Equal(100f, TestScanner.Progress[TestScanner.Progress.Count - 1]);
+        }
+
+        [Fact]
+        public void ScanAt1200DpiJoinsTheEvenAndOddHalfLines()
+        {
+            int width = Shared.getWidth(1200);
+            int height = Shared.getHeight(1200);
+            TestScanner.Attach(width, height, TestScanner.Pattern, true);
+            BackgroundWorker worker = TestScanner.Worker();
+            UsbEndpointWriter writer;
+            UsbEndpointReader reader;
+            IUsbDevice device = TestScanner.Open(out writer, out reader);
+
+            Common.ExecuteInit(worker, ref device, ref writer, ref reader, false);
+            Scan1200DPI.Execute(worker, ref device, ref writer, ref reader);
+
+            AssertPixels(Shared.ScanBitmapInternal, width, height);
+            for (int x = 0; x < 4; x++)
+                Assert.Equal(TestScanner.Pattern(x, 1)[0], Shared.ScanBitmapInternal.GetPixel(x, 1).R);
+        }
+
+        [Fact]
+        public void QualityModeScansAtTheNextDpiAndHalvesTheImage()
+        {
+            TestScanner.Attach(Shared.getWidth(600), Shared.getHeight(600), (x, y) => new byte[] { 200, 100, 50 });
+            Settings.Default.Mode = "Quality";
+            Settings.Default.Resolution = "300 DPI";
+            MainForm form = Reach.Create();
+            TestScanner.ListenToProgressOnly();
+            BackgroundWorker worker = Reach.Get<BackgroundWorker>(form, "backgroundWorker1");
+            Reach.Set(form, "CurrentTask", MainForm.BackgroundWorkerTasks.Scan);
+
+            Reach.Call(form, "backgroundWorker1_DoWork", worker, new DoWorkEventArgs(null));
+
+            Assert.Equal(new Size(5100 / 2, Shared.getHeight(600) / 2), Shared.ScanBitmap.Size);
+            Assert.Equal(300f, Shared.ScanBitmap.HorizontalResolution);
+            Color c = Shared.ScanBitmap.GetPixel(100, 5);
+            Assert.Equal(Color.FromArgb(200, 100, 50), c);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void StopDuringTheReadAbortsTheScanAndOffersNoSave()
+        {
+            TestScanner.Attach(Shared.getWidth(300), Shared.getHeight(300), TestScanner.Pattern);
+            Settings.Default.Mode = "Speed";
+            Settings.Default.Resolution = "300 DPI";
+            MainForm form = Reach.Create();
+            BackgroundWorker worker = Reach.Get<BackgroundWorker>(form, "backgroundWorker1");
+            TestScanner.ListenToProgressOnly();
+            // Stop is pressed once the 300 DPI read has begun.
+            BaseScan.ProgressChanged += e => { if (e.Status() > 30 && !Common.Calibrating) worker.CancelAsync(); };
+            Reach.Set(form, "CurrentTask", MainForm.BackgroundWorkerTasks.Scan);
+
+            Reach.Call(form, "backgroundWorker1_DoWork", worker, new DoWorkEventArgs(null));
+            Application.DoEvents();
+
+            Assert.Contains(-1f, TestScanner.Progress);
+            Assert.DoesNotContain(100f, TestScanner.Progress);
+            Assert.False(Reach.Get<ToolStripMenuItem>(form, "mnuRecord").Enabled);
+            Assert.Null(form.scanCanvas1.BackgroundImage);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ScanWithNoScannerAttachedShowsTheConnectionError()
+        {
+            TestScanner.Detach();
+            Settings.Default.Resolution = "300 DPI";
+            MainForm form = Reach.Create();
+            TestScanner.ListenToProgressOnly();
+            Reach.Set(form, "CurrentTask", MainForm.BackgroundWorkerTasks.Scan);
+
+            Reach.Call(form, "backgroundWorker1_DoWork", Reach.Get<BackgroundWorker>(form, "backgroundWorker1"), new DoWorkEventArgs(null));
+            Application.DoEvents();
+
+            Control error = Reach.Get<Control>(form, "ucError");
+            Assert.True(error.Visible);
+            Assert.Equal("Error connecting to device", Reach.Get<Label>(error, "lblHeader").Text);
+            form.Dispose();
+        }
+    }
+}
