@@ -1298,7 +1298,12 @@ namespace TorvaRo
 
         private void mnuReleaseNotes_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Application.StartupPath+"\\ReleaseNotes.txt");
+            // Mono's shell execute never reaches the desktop's file opener once the file itself
+            // cannot be run, so under Mono the opener is started directly.
+            if (Type.GetType("Mono.Runtime") != null)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + Path.Combine(Application.StartupPath, "ReleaseNotes.txt") + "\"");
+            else
+                System.Diagnostics.Process.Start(Application.StartupPath+"\\ReleaseNotes.txt");
         }
 
         /// <summary>

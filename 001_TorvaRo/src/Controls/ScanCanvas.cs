@@ -344,8 +344,9 @@ namespace TorvaRo.Controls
                 Rectangle r = new Rectangle(0, 0, e.ClipRectangle.Width + e.ClipRectangle.Left, e.ClipRectangle.Height + e.ClipRectangle.Top);
 
                 // create buffer
+                // It takes the screen's resolution from e.Graphics; the ruler and the zoom limit read it.
                 if (bufferImage == null || bufferImage.Width != this.Width || bufferImage.Height != this.Height)
-                    bufferImage = new Bitmap(this.Width, this.Height);
+                    bufferImage = new Bitmap(this.Width, this.Height, e.Graphics);
 
                 // The intermediate bitmap is recreated only when the clip-derived size changes;
                 // the previous one is disposed first so repeated repaints do not pile up GDI

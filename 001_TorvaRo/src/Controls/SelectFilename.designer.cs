@@ -76,12 +76,13 @@ namespace TorvaRo.Controls
             this.tblFields.Location = new System.Drawing.Point(0, 100);
             this.tblFields.Name = "tblFields";
             this.tblFields.Padding = new System.Windows.Forms.Padding(40, 20, 40, 20);
-            this.tblFields.RowCount = 5;
+            this.tblFields.RowCount = 6;
             this.tblFields.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tblFields.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tblFields.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tblFields.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 60F));
             this.tblFields.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tblFields.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tblFields.Size = new System.Drawing.Size(800, 500);
             this.tblFields.TabIndex = 1;
             // 
