@@ -93,7 +93,7 @@ namespace TorvaRo.Scanner.Beta
             {
                 Shared.USBControlTransfer(ref aDevice, tableReads[colour], (byte[])tableReadBuffers[colour].Clone());
                 CheckCancelled(backgroundWorker);
-                Shared.USBControlTransfer(ref aDevice, new byte[] { 64, 4, 130, 0, 1, 0, 8, 0 }, (byte[])tableAnnouncements[colour].Clone());
+                Shared.USBControlTransfer(ref aDevice, new byte[] { 64, 4, 130, 0, 1, 0, 8, 0 }, tableAnnouncements[colour]);
                 CheckCancelled(backgroundWorker);
                 Shared.USBWriteTransfer(ref aWriter, tables[colour]);
                 Thread.Sleep(100);
