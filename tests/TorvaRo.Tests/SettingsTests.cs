@@ -34,6 +34,27 @@ namespace TorvaRo.Tests
         }
 
         [Fact]
+        public void ExportFromANewProfileKeepsTheDefaultChoices()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "torvaro-home-" + Guid.NewGuid());
+            string exported = Path.Combine(home, "exported.config");
+            Directory.CreateDirectory(home);
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TorvaRo.exe") + "\" /Export \"" + exported + "\"");
+            start.UseShellExecute = false;
+            start.EnvironmentVariables["HOME"] = home;
+            start.EnvironmentVariables.Remove("XDG_DATA_HOME");
+            using (Process process = Process.Start(start))
+            {
+                process.WaitForExit();
+            }
+
+            string settings = File.ReadAllText(exported);
+            Assert.Contains("<setting name=\"AutoRepeatFilenamePrefix\" serializeAs=\"String\">\n    <value>Untitled</value>", settings.Replace("\r\n", "\n"));
+            Assert.Contains("<value>(Disabled)</value>", settings);
+            Directory.Delete(home, true);
+        }
+
+        [Fact]
         public void RotationLengthFallsBackTo72AndIsCappedAt74()
         {
             MainForm form = Reach.Create();
