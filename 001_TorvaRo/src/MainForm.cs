@@ -1117,6 +1117,8 @@ namespace TorvaRo
                 // prefix "Untitled" and PNG this gives Untitled1.PNG; if that exists,
                 // Untitled2.PNG. For ICAP the counter follows the name, which already ends in the
                 // format text.
+                // The lower-case extension the save below writes is looked for too, as file
+                // systems that tell case apart would not match it.
                 int i = 1;
                 while (File.Exists(filename + i.ToString() + "." + Properties.Settings.Default.ImageFormat) || File.Exists(filename + i.ToString() + "." + Properties.Settings.Default.ImageFormat.ToLower()))
                     i++;
