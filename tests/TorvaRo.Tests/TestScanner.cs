@@ -18,6 +18,7 @@ namespace TorvaRo.Tests
     static class TestScanner
     {
         public static readonly List<float> Progress = new List<float>();
+        private static string dataFile;
 
         /// <summary>Colour of pixel x, y in the test data: red, green, blue.</summary>
         public static byte[] Pattern(int x, int y)
@@ -30,7 +31,7 @@ namespace TorvaRo.Tests
         /// colour's line carries the even pixels in its first half and the odd ones in its second,
         /// as at 1200 DPI.
         /// </summary>
-        public static string Attach(int width, int lines, Func<int, int, byte[]> colour, bool split = false)
+        public static void Attach(int width, int lines, Func<int, int, byte[]> colour, bool split = false)
         {
             byte[] data = new byte[width * 3 * lines];
             for (int y = 0; y < lines; y++)
@@ -41,16 +42,19 @@ namespace TorvaRo.Tests
                     for (int plane = 0; plane < 3; plane++)
                         data[(y * 3 + plane) * width + position] = c[plane];
                 }
-            string path = Path.Combine(Path.GetTempPath(), "torvaro-test-" + Guid.NewGuid() + ".raw");
-            File.WriteAllBytes(path, data);
-            Environment.SetEnvironmentVariable("SCANNER_STANDIN_IMAGE", path);
+            Detach();
+            dataFile = Path.Combine(Path.GetTempPath(), "torvaro-test-" + Guid.NewGuid() + ".raw");
+            File.WriteAllBytes(dataFile, data);
+            Environment.SetEnvironmentVariable("SCANNER_STANDIN_IMAGE", dataFile);
             ListenToProgressOnly();
-            return path;
         }
 
         public static void Detach()
         {
             Environment.SetEnvironmentVariable("SCANNER_STANDIN_IMAGE", null);
+            if (dataFile != null)
+                File.Delete(dataFile);
+            dataFile = null;
         }
 
         /// <summary>
