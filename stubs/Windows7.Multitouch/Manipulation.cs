@@ -10,7 +10,6 @@ namespace Windows7.Multitouch.Manipulation
     [Flags]
     public enum ProcessorManipulations
     {
-        None = 0,
         TranslateX = 1,
         TranslateY = 2,
         Scale = 4

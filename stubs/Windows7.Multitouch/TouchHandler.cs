@@ -10,12 +10,6 @@ namespace Windows7.Multitouch
 {
     public class TouchEventArgs : EventArgs
     {
-        public TouchEventArgs(int id, Point location)
-        {
-            Id = id;
-            Location = location;
-        }
-
         public int Id { get; private set; }
 
         public Point Location { get; private set; }
@@ -29,6 +23,7 @@ namespace Windows7.Multitouch
             Control = control;
         }
 
+        /// <summary>The control whose touches this handler would report.</summary>
         public Control Control { get; private set; }
 
         // Never raised here: there is no touch screen to report a touch.

@@ -22,7 +22,6 @@ namespace TorvaRo.Controls
         public AutoRepeat()
         {
             InitializeComponent();
-            timerCountdown.Enabled = true;
         }
 
         /// <summary>

@@ -72,6 +72,7 @@ namespace TorvaRo.Controls
             // 
             // timerCountdown
             // 
+            this.timerCountdown.Enabled = true;
             this.timerCountdown.Interval = 250;
             this.timerCountdown.Tick += new System.EventHandler(this.timerCountdown_Tick);
             // 
