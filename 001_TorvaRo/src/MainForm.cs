@@ -487,6 +487,8 @@ namespace TorvaRo
             UsbDevice usbDevice = UsbDevice.OpenUsbDevice(usbFinder);
             if (usbDevice == null)
             {
+                ucError.lblHeader.Text = "Error connecting to device";
+                ucError.lblComment.Text = "Verify that the device is attached via USB and that the drivers have been installed properly.  If this problem persists contact RENTELIO product support.";
                 ucError.Visible = true;
                 ucError.BringToFront();
                 return;

@@ -130,15 +130,19 @@ namespace TorvaRo.Tests
         public void ScanWithNoScannerAttachedShowsTheConnectionError()
         {
             TestScanner.Detach();
-            Settings.Default.Resolution = "300 DPI";
+            Settings.Default.AutoRepeat = "(Disabled)";
+            Settings.Default.Mode = "Speed";
+            Settings.Default.Resolution = "1200 DPI";
+            Settings.Default.Last1200DPICalibration = new DateTime(1753, 1, 1);
             MainForm form = Reach.Create();
-            TestScanner.ListenToProgressOnly();
-            Reach.Set(form, "CurrentTask", MainForm.BackgroundWorkerTasks.Scan);
-
-            Reach.Call(form, "backgroundWorker1_DoWork", Reach.Get<BackgroundWorker>(form, "backgroundWorker1"), new DoWorkEventArgs(null));
-            Application.DoEvents();
-
             Control error = Reach.Get<Control>(form, "ucError");
+
+            Reach.Call(form, "mnuScan_Click", form, EventArgs.Empty);
+            Assert.Equal("Calibration Required", Reach.Get<Label>(error, "lblHeader").Text);
+            Reach.Call(form, "Error_ContinueClicked", error, EventArgs.Empty);
+            Settings.Default.Resolution = "300 DPI";
+            Reach.Call(form, "mnuScan_Click", form, EventArgs.Empty);
+
             Assert.True(error.Visible);
             Assert.Equal("Error connecting to device", Reach.Get<Label>(error, "lblHeader").Text);
             form.Dispose();
