@@ -612,6 +612,7 @@ namespace TorvaRo
                             progressBar.BeginInvoke(new Action<bool>((value) => { progressBar.Visible = value; }), new object[] { false });
                             status1.BeginInvoke(new Action<bool>((value) => { status1.Visible = value; }), new object[] { false });
 
+                            Properties.Settings.Default.Resolution = this.postCalibrateRes;
                             return;
                         }
                         else
@@ -703,12 +704,13 @@ namespace TorvaRo
                 {
                     Debug.WriteLine(er.ToString());
                     progressBar.BeginInvoke(new Action<bool>((value) => { progressBar.Visible = value; }), new object[] { false });
-                    mnuToolbar.Enabled = false;
+                    mnuToolbar.BeginInvoke(new Action<bool>((value) => { mnuToolbar.Enabled = value; }), new object[] { false });
                     ucError.BeginInvoke(new Action<string>((value) => { ucError.lblHeader.Text = value; }), "Home Position Not Found!");
                     ucError.BeginInvoke(new Action<string>((value) => { ucError.lblComment.Text = value; }), "The root scanner requires needs to be aligned with it's home position before attempting to calibrate.");
                     ucError.BeginInvoke(new Action<bool>((value) => { ucError.Visible = value; }), true);
                     ucError.BeginInvoke(new Action(ucError.BringToFront));
 
+                    Properties.Settings.Default.Resolution = this.postCalibrateRes;
                     return;
                 }
 
@@ -1065,7 +1067,8 @@ namespace TorvaRo
                     // mnuScan_Click.
                     AVIWriter newFile = new AVIWriter("wmv3");
                     newFile.Open(Properties.Settings.Default.AutoRepeatVideoFileName, Scanner.Shared.ScanBitmap.Width, Scanner.Shared.ScanBitmap.Height);
-                    newFile.AddFrame((Bitmap)Scanner.Shared.ScanBitmap.Clone());
+                    using (Bitmap frame = (Bitmap)Scanner.Shared.ScanBitmap.Clone())
+                        newFile.AddFrame(frame);
                     newFile.Close();
                 }
                 else
@@ -1085,13 +1088,13 @@ namespace TorvaRo
                         // The format follows the extension the user typed, not the format setting.
                         // Any extension other than png, jpg or tiff is written as BMP.
                         if (Path.GetExtension(filename).Equals(".PNG", StringComparison.InvariantCultureIgnoreCase))
-                            ((Bitmap)Scanner.Shared.ScanBitmap.Clone()).Save(filename, System.Drawing.Imaging.ImageFormat.Png);
+                            using (Bitmap copy = (Bitmap)Scanner.Shared.ScanBitmap.Clone()) copy.Save(filename, System.Drawing.Imaging.ImageFormat.Png);
                         else if (Path.GetExtension(filename).Equals(".JPG", StringComparison.InvariantCultureIgnoreCase))
-                            ((Bitmap)Scanner.Shared.ScanBitmap.Clone()).Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
+                            using (Bitmap copy = (Bitmap)Scanner.Shared.ScanBitmap.Clone()) copy.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
                         else if (Path.GetExtension(filename).Equals(".TIFF", StringComparison.InvariantCultureIgnoreCase))
-                            ((Bitmap)Scanner.Shared.ScanBitmap.Clone()).Save(filename, System.Drawing.Imaging.ImageFormat.Tiff);
+                            using (Bitmap copy = (Bitmap)Scanner.Shared.ScanBitmap.Clone()) copy.Save(filename, System.Drawing.Imaging.ImageFormat.Tiff);
                         else
-                            ((Bitmap)Scanner.Shared.ScanBitmap.Clone()).Save(filename, System.Drawing.Imaging.ImageFormat.Bmp);
+                            using (Bitmap copy = (Bitmap)Scanner.Shared.ScanBitmap.Clone()) copy.Save(filename, System.Drawing.Imaging.ImageFormat.Bmp);
                     }
                 }
                 mnuRecord.Enabled = true;
@@ -1146,7 +1149,7 @@ namespace TorvaRo
                         Properties.Settings.Default.AutoRepeatVideoFileName = filename;
 
                     AVIWriter newFile = new AVIWriter("wmv3");
-                    newFile.Open(Properties.Settings.Default.AutoRepeatVideoFileName, Scanner.Shared.ScanBitmap.Width, Scanner.Shared.ScanBitmap.Height-1);
+                    newFile.Open(Properties.Settings.Default.AutoRepeatVideoFileName, Scanner.Shared.ScanBitmap.Width, Scanner.Shared.ScanBitmap.Height);
                     newFile.AddFrame((Bitmap)Scanner.Shared.ScanBitmap.Clone());
                     newFile.Close();
                 }
@@ -1329,10 +1332,18 @@ namespace TorvaRo
         private void resetDeviceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Uses a different product ID from the one the scan and calibration code opens. If no
-            // device matches, usbDevice is null and the cast leaves device null.
+            // device matches, the connection error is shown, as for a scan.
             UsbDeviceFinder usbFinder = new UsbDeviceFinder(0x04A9, 0x220E);
             UsbDevice usbDevice = UsbDevice.OpenUsbDevice(usbFinder);
             IUsbDevice device = usbDevice as IUsbDevice;
+            if (device == null)
+            {
+                ucError.lblHeader.Text = "Error connecting to device";
+                ucError.lblComment.Text = "Verify that the device is attached via USB and that the drivers have been installed properly.  If this problem persists contact RENTELIO product support.";
+                ucError.Visible = true;
+                ucError.BringToFront();
+                return;
+            }
 
             device.SetConfiguration(1);
             device.ClaimInterface(0);
@@ -1531,8 +1542,8 @@ namespace TorvaRo
         private void mnuOutputFolderTitle_DropDownClosed(object sender, EventArgs e)
         {
             // A typed folder that does not exist is created after a prompt. The full path is
-            // stored. If creation fails, the text goes back to the saved folder, and it is also
-            // kept when the prompt is declined.
+            // stored. If creation fails or the prompt is declined, the text goes back to the saved
+            // folder.
             if (!Directory.Exists(mnuOutputFolder.Text))
             {
                 if (MessageBox.Show("The specified folder does not exist.  Would you like to create this folder?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -1548,6 +1559,8 @@ namespace TorvaRo
                         mnuOutputFolder.Text = Properties.Settings.Default.AutoRepeatOutputFolder;
                     }
                 }
+                else
+                    mnuOutputFolder.Text = Properties.Settings.Default.AutoRepeatOutputFolder;
             }
 
             // Each folder used is added to the dropdown once, for reuse later in the session.

@@ -41,7 +41,7 @@ namespace TorvaRo.Tests
             UsbEndpointWriter writer;
             UsbEndpointReader reader;
             IUsbDevice device = TestScanner.Open(out writer, out reader);
-            DateTime start = DateTime.Now;
+            int csvBefore = Directory.GetFiles(Path.GetTempPath(), "RENTELIO_RootScannner_Cal_100_*.csv").Length;
             Common.Calibrating = true;
 
             CalibrateGeneric.Execute(25, 100, form, TestScanner.Worker(), device, writer, reader, 100);
@@ -54,17 +54,50 @@ namespace TorvaRo.Tests
             // The sweep range is narrowed to the guesses that scored inside the window: 100 and 4550.
             Assert.Equal(100, Settings.Default.BlackCal100Min);
             Assert.Equal(4550, Settings.Default.BlackCal100Max);
-            Assert.Equal(2, Directory.GetFiles(Path.GetTempPath(), "RENTELIO_RootScannner_Cal_100_*.csv").Length - CountOlder(start));
+            Assert.Equal(2, Directory.GetFiles(Path.GetTempPath(), "RENTELIO_RootScannner_Cal_100_*.csv").Length - csvBefore);
             form.Dispose();
         }
 
-        private static int CountOlder(DateTime aStart)
+        [Fact]
+        public void ASweepWithNoUsableGuessKeepsTheRange()
         {
-            int older = 0;
-            foreach (string file in Directory.GetFiles(Path.GetTempPath(), "RENTELIO_RootScannner_Cal_100_*.csv"))
-                if (File.GetLastWriteTime(file) < aStart.AddSeconds(-1))
-                    older++;
-            return older;
+            // Every column scores 200, outside the black window, so no guess counts.
+            TestScanner.Attach(Shared.getWidth(100), Shared.getHeight(100), (x, y) => new byte[] { 200, 200, 200 });
+            MainForm form = Reach.Create();
+            TestScanner.ListenToProgressOnly();
+            UsbEndpointWriter writer;
+            UsbEndpointReader reader;
+            IUsbDevice device = TestScanner.Open(out writer, out reader);
+            Common.Calibrating = true;
+
+            CalibrateGeneric.Execute(25, 100, form, TestScanner.Worker(), device, writer, reader, 100);
+
+            Assert.Equal(100, Settings.Default.BlackCal100Min);
+            Assert.Equal(9000, Settings.Default.BlackCal100Max);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void AStoppedCalibrationShowsTheErrorAndRestoresTheResolution()
+        {
+            TestScanner.Attach(Shared.getWidth(100), Shared.getHeight(100), (x, y) => new byte[] { 40, 40, 40 });
+            Settings.Default.Resolution = "300 DPI";
+            MainForm form = Reach.Create();
+            TestScanner.ListenToProgressOnly();
+            BackgroundWorker worker = Reach.Get<BackgroundWorker>(form, "backgroundWorker1");
+            // What mnuCalibrate100_Click sets before it starts the worker, which Stop then cancels.
+            Reach.Set(form, "CalibrateAllResolutions", false);
+            Reach.Set(form, "postCalibrateRes", Settings.Default.Resolution);
+            Settings.Default.Resolution = "100 DPI";
+            Reach.Set(form, "CurrentTask", MainForm.BackgroundWorkerTasks.Calibrate);
+            worker.CancelAsync();
+
+            Reach.Call(form, "backgroundWorker1_DoWork", worker, new DoWorkEventArgs(null));
+            System.Windows.Forms.Application.DoEvents();
+
+            Assert.Equal("300 DPI", Settings.Default.Resolution);
+            Assert.Equal("Home Position Not Found!", Reach.Get<System.Windows.Forms.Label>(Reach.Get<object>(form, "ucError"), "lblHeader").Text);
+            form.Dispose();
         }
 
         [Fact]
@@ -114,6 +147,22 @@ namespace TorvaRo.Tests
             Assert.Equal(2500, spans.RedSpans[0]);
             Assert.Equal(2500, spans.BlueSpans[1]);
             Assert.Equal(1000, spans.GreenZeros[0]);
+        }
+
+        [Fact]
+        public void ColumnsWithoutAFitKeepTheStoredValues()
+        {
+            typeof(CalibrateGeneric).GetField("lastBitmap", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new Bitmap(2, 1));
+            Settings.Default.RedZero100DPI = new ArrayList { 1234, 1234 };
+            Settings.Default.RedSpan100DPI = new ArrayList { 4321, 4321 };
+            // Column 0 has one scan inside each window; column 1 none inside the black one and
+            // one inside the white one.
+            CalibrationValues[] scans = { Scan(1000, 40, 10), Scan(2000, 250, 70) };
+
+            CalibrationValues zeros = CalibrateGeneric.FixZeroLinReg(scans, 50, 100);
+            Assert.Equal(new ushort[] { 1234, 1234 }, new[] { zeros.RedZeros[0], zeros.RedZeros[1] });
+            CalibrationValues spans = CalibrateGeneric.FixWhiteLinReg(scans, 230, 100);
+            Assert.Equal(new ushort[] { 4321, 4321 }, new[] { spans.RedSpans[0], spans.RedSpans[1] });
         }
     }
 }

@@ -113,6 +113,24 @@ namespace TorvaRo.Tests
         }
 
         [Fact]
+        public void AutoRepeatAviHoldsTheWholeScan()
+        {
+            Settings.Default.PromptForFilename = "Incrementing #";
+            Settings.Default.AutoRepeatFilenamePrefix = "Run";
+            Settings.Default.ImageFormat = "AVI";
+            Settings.Default.AutoRepeatVideoFileName = string.Empty;
+            MainForm form = Reach.Create();
+            Reach.Get<AutoRepeat>(form, "autoRepeat1").Enabled = true;
+
+            Reach.Call(form, "mnuRecord_Click", null, EventArgs.Empty);
+
+            byte[] avi = File.ReadAllBytes(Path.Combine(folder, "Run1.AVI"));
+            Assert.Equal(new[] { 40, 30 }, new[] { BitConverter.ToInt32(avi, 176), BitConverter.ToInt32(avi, 180) });
+            Assert.Equal(1, BitConverter.ToInt32(avi, 48));
+            form.Dispose();
+        }
+
+        [Fact]
         public void AutoRepeatRaisesTimeElapsedOncePerIntervalAndNotWhilePaused()
         {
             AutoRepeat countdown = new AutoRepeat();

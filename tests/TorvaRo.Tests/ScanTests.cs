@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using LibUsbDotNet;
@@ -84,6 +86,38 @@ namespace TorvaRo.Tests
         }
 
         [Fact]
+        public void A1200DpiImageBuiltInTwoPartsMatchesTheLines()
+        {
+            int width = Shared.getWidth(1200);
+            int height = 6;
+            byte[] lines = TestScanner.Lines(width, height, TestScanner.Pattern, true);
+            Shared.ClearBitmap(1200, height);
+            List<byte> received = new List<byte>(lines.Take(width * 3 * 2 + 100));
+
+            Shared.UpdateScanImage1200DPI(received, 1200, false, height);
+            received.AddRange(lines.Skip(received.Count));
+            Shared.UpdateScanImage1200DPI(received, 1200, true, height);
+
+            Assert.Equal(height, Shared.ScanBitmapRowsProcessed);
+            AssertPixels(Shared.ScanBitmapInternal, width, height);
+            Assert.Equal(TestScanner.Pattern(1, 5)[1], Shared.ScanBitmapInternal.GetPixel(1, 5).G);
+        }
+
+        [Fact]
+        public void AShortBulkReadAddsOnlyTheBytesItRead()
+        {
+            TestScanner.AttachBytes(new byte[0]);
+            UsbEndpointWriter writer;
+            UsbEndpointReader reader;
+            TestScanner.Open(out writer, out reader);
+            Shared.bytesRead = new List<byte>();
+
+            Shared.USBReadTransferEx(ref reader, 512);
+
+            Assert.Empty(Shared.bytesRead);
+        }
+
+        [Fact]
         public void QualityModeScansAtTheNextDpiAndHalvesTheImage()
         {
             TestScanner.Attach(Shared.getWidth(600), Shared.getHeight(600), (x, y) => new byte[] { 200, 100, 50 });
@@ -145,6 +179,17 @@ namespace TorvaRo.Tests
 
             Assert.True(error.Visible);
             Assert.Equal("Error connecting to device", Reach.Get<Label>(error, "lblHeader").Text);
+
+            // Reset Device finds no device either.
+            Reach.Call(form, "Error_ContinueClicked", error, EventArgs.Empty);
+            Reach.Call(form, "resetDeviceToolStripMenuItem_Click", form, EventArgs.Empty);
+            Assert.True(error.Visible);
+
+            // A calibration that finds no device leaves the resolution as it was before.
+            Reach.Call(form, "mnuCalibrate100_Click", form, EventArgs.Empty);
+            while (Reach.Get<BackgroundWorker>(form, "backgroundWorker1").IsBusy)
+                Application.DoEvents();
+            Assert.Equal("300 DPI", Settings.Default.Resolution);
             form.Dispose();
         }
     }

@@ -33,6 +33,11 @@ namespace TorvaRo.Tests
         /// </summary>
         public static void Attach(int width, int lines, Func<int, int, byte[]> colour, bool split = false)
         {
+            AttachBytes(Lines(width, lines, colour, split));
+        }
+
+        public static byte[] Lines(int width, int lines, Func<int, int, byte[]> colour, bool split)
+        {
             byte[] data = new byte[width * 3 * lines];
             for (int y = 0; y < lines; y++)
                 for (int x = 0; x < width; x++)
@@ -42,6 +47,11 @@ namespace TorvaRo.Tests
                     for (int plane = 0; plane < 3; plane++)
                         data[(y * 3 + plane) * width + position] = c[plane];
                 }
+            return data;
+        }
+
+        public static void AttachBytes(byte[] data)
+        {
             Detach();
             dataFile = Path.Combine(Path.GetTempPath(), "torvaro-test-" + Guid.NewGuid() + ".raw");
             File.WriteAllBytes(dataFile, data);

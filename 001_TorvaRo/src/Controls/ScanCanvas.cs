@@ -79,7 +79,7 @@ namespace TorvaRo.Controls
             {
                 // Multitouch is set up only on Windows 7 or later. Any exception here leaves both
                 // touch fields null, and the control then works by mouse only.
-                if (Environment.OSVersion.Version.Major >= 6 && Environment.OSVersion.Version.Minor >= 1)
+                if (Environment.OSVersion.Version.Major > 6 || (Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor >= 1))
                 {
                     // Create Windows7.Multitouch.Manipulation TouchHandler & ManipulationProcessor
                     _touchHandler = Windows7.Multitouch.WinForms.Factory.CreateHandler<Windows7.Multitouch.TouchHandler>(this);
@@ -331,6 +331,7 @@ namespace TorvaRo.Controls
                 e.Graphics.Clear(Color.SlateGray);
                 if (bufferImage != null)
                 {
+                    if (bufferGraphics != null) bufferGraphics.Dispose();
                     bufferGraphics = Graphics.FromImage(bufferImage);
                     bufferGraphics.ResetClip();
                     bufferGraphics.Clear(Color.SlateGray);
@@ -346,7 +347,10 @@ namespace TorvaRo.Controls
                 // create buffer
                 // It takes the screen's resolution from e.Graphics; the ruler and the zoom limit read it.
                 if (bufferImage == null || bufferImage.Width != this.Width || bufferImage.Height != this.Height)
+                {
+                    if (bufferImage != null) bufferImage.Dispose();
                     bufferImage = new Bitmap(this.Width, this.Height, e.Graphics);
+                }
 
                 // The intermediate bitmap is recreated only when the clip-derived size changes;
                 // the previous one is disposed first so repeated repaints do not pile up GDI
@@ -358,16 +362,18 @@ namespace TorvaRo.Controls
                 }
                 try
                 {
-                    Graphics g = Graphics.FromImage(graphicsB);
-                    ManuallyPaint(g);
+                    using (Graphics g = Graphics.FromImage(graphicsB))
+                    {
+                        ManuallyPaint(g);
 
-                    try
-                    {
-                        base.OnPaint(new PaintEventArgs(g, e.ClipRectangle));
-                    }
-                    catch (Exception ex1)
-                    {
-                        Console.WriteLine(ex1.ToString());
+                        try
+                        {
+                            base.OnPaint(new PaintEventArgs(g, e.ClipRectangle));
+                        }
+                        catch (Exception ex1)
+                        {
+                            Console.WriteLine(ex1.ToString());
+                        }
                     }
 
                     // The composed frame is drawn unscaled at 0,0, so its pixels line up
@@ -393,6 +399,7 @@ namespace TorvaRo.Controls
         {
             // The nav-panel area is excluded from the clip so the image is not painted underneath
             // the thumbnail panel.
+            if (bufferGraphics != null) bufferGraphics.Dispose();
             bufferGraphics = Graphics.FromImage(bufferImage);
 
             // exclude regions where forms are shown
@@ -464,6 +471,7 @@ namespace TorvaRo.Controls
             // at a height of 695 that gives about 316.
             float value = Math.Max(Math.Min(this.ClientSize.Height / 2.2f, 600), 50);
             double fit = GeometryUtil.GetAspectRatio(value, value, this.BackgroundImage.Width, this.BackgroundImage.Height);
+            if (thumbnailImage != null) thumbnailImage.Dispose();
             thumbnailImage = (Bitmap)(BackgroundImage.GetThumbnailImage((int)(this.BackgroundImage.Width * fit), (int)(this.BackgroundImage.Height * fit), null, new IntPtr()));
             selectedArea.Width = (int)((this.Width * ((double)thumbnailImage.Width / (double)(this.BackgroundImage.Width))) / zoomFactor);
             selectedArea.Height = (int)((this.Height * ((double)thumbnailImage.Height / (double)(this.BackgroundImage.Height))) / zoomFactor);
@@ -556,7 +564,8 @@ namespace TorvaRo.Controls
                 this.pnlPreview.BackColor = Color.Black;
             }
 
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(10, Color.Black)), 0, 0, picThumbnail.Width, picThumbnail.Height);
+            using (SolidBrush shade = new SolidBrush(Color.FromArgb(10, Color.Black)))
+                e.Graphics.FillRectangle(shade, 0, 0, picThumbnail.Width, picThumbnail.Height);
 
             if (ShowGrid)
             {
@@ -568,15 +577,17 @@ namespace TorvaRo.Controls
                     int gridX = 0;
                     int gridY = 0;
 
-                    Pen testGreyPen = new Pen(Color.FromArgb(Math.Min((int)averageaxes, 255), 96, 96, 96), 1);
-                    float verticalCount = (float)picThumbnail.Height / (float)selectedArea.Height;
-                    float horizontalCount = (float)picThumbnail.Width / (float)selectedArea.Width;
-
-                    for (gridY = 0; gridY < verticalCount; gridY++)
+                    using (Pen testGreyPen = new Pen(Color.FromArgb(Math.Min((int)averageaxes, 255), 96, 96, 96), 1))
                     {
-                        for (gridX = 0; gridX < horizontalCount; gridX++)
+                        float verticalCount = (float)picThumbnail.Height / (float)selectedArea.Height;
+                        float horizontalCount = (float)picThumbnail.Width / (float)selectedArea.Width;
+
+                        for (gridY = 0; gridY < verticalCount; gridY++)
                         {
-                            e.Graphics.DrawRectangle(testGreyPen, new Rectangle(gridX * selectedArea.Width, gridY * selectedArea.Height, selectedArea.Width, selectedArea.Height));
+                            for (gridX = 0; gridX < horizontalCount; gridX++)
+                            {
+                                e.Graphics.DrawRectangle(testGreyPen, new Rectangle(gridX * selectedArea.Width, gridY * selectedArea.Height, selectedArea.Width, selectedArea.Height));
+                            }
                         }
                     }
                 }
@@ -586,7 +597,8 @@ namespace TorvaRo.Controls
             int v3 = Math.Max(selectedArea.Height, 1);
             int width = Math.Max(selectedArea.Width, 1);
 
-            e.Graphics.DrawRectangle(new Pen(Color.White, 3f), new Rectangle(selectedArea.Left, selectedArea.Top, width, v3));
+            using (Pen outline = new Pen(Color.White, 3f))
+                e.Graphics.DrawRectangle(outline, new Rectangle(selectedArea.Left, selectedArea.Top, width, v3));
         }
 
         /// <summary>

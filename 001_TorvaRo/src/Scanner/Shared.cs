@@ -53,10 +53,9 @@ namespace TorvaRo.Scanner
             setupPacket.Value = BitConverter.ToInt16(aSetupPacket, 2);
             setupPacket.Index = BitConverter.ToInt16(aSetupPacket, 4);
             setupPacket.Length= BitConverter.ToInt16(aSetupPacket, 6);
-            // The number of bytes sent is left in bytesSent, and the method returns true whatever
-            // the transfer did.
-            aDevice.ControlTransfer(ref setupPacket, aData, aData.Length, out bytesSent);
-            return true;
+            // The number of bytes sent is left in bytesSent, and the method returns whether the
+            // transfer succeeded.
+            return aDevice.ControlTransfer(ref setupPacket, aData, aData.Length, out bytesSent);
         }
         /// <summary>
         /// SendUSBControlTransferEx
@@ -79,8 +78,8 @@ namespace TorvaRo.Scanner
             ErrorCode e = aReader.Read(aData,0, aData.Length, 30000, out bytesSent);
             if (e == ErrorCode.None)
             {
-                // The whole buffer is appended to bytesRead only when the read reports no error.
-                bytesRead.AddRange(aData);
+                // The bytes read are appended to bytesRead only when the read reports no error.
+                bytesRead.AddRange(new ArraySegment<byte>(aData, 0, bytesSent));
             }
             else
             {
@@ -99,7 +98,7 @@ namespace TorvaRo.Scanner
             ErrorCode e = aReader.Read(dataBuffer, 0, aLength, 30000, out bytesSent);
             if (e == ErrorCode.None)
             {
-                bytesRead.AddRange(dataBuffer);
+                bytesRead.AddRange(new ArraySegment<byte>(dataBuffer, 0, bytesSent));
             }
             else
             {
@@ -190,11 +189,12 @@ namespace TorvaRo.Scanner
 
         public static unsafe void ApplyCalibration(Bitmap aBitmap)
         {            
-            // The 600 DPI gains are used whatever the bitmap's resolution. Each array needs at
-            // least as many entries as the bitmap has columns.
-            float[] red = (float[])Properties.Settings.Default.RedOffsets600DPI.ToArray(typeof(float));
-            float[] blue = (float[])Properties.Settings.Default.BlueOffsets600DPI.ToArray(typeof(float));
-            float[] green = (float[])Properties.Settings.Default.GreenOffsets600DPI.ToArray(typeof(float));
+            // The 600 DPI gains are used whatever the bitmap's resolution. Columns beyond the
+            // stored gains, or all of them when none were saved, are left unchanged.
+            float[] red = (float[])(Properties.Settings.Default.RedOffsets600DPI ?? new System.Collections.ArrayList()).ToArray(typeof(float));
+            float[] blue = (float[])(Properties.Settings.Default.BlueOffsets600DPI ?? new System.Collections.ArrayList()).ToArray(typeof(float));
+            float[] green = (float[])(Properties.Settings.Default.GreenOffsets600DPI ?? new System.Collections.ArrayList()).ToArray(typeof(float));
+            int columns = Math.Min(aBitmap.Width, Math.Min(red.Length, Math.Min(blue.Length, green.Length)));
 
             // The bitmap is locked as 24 bpp, so each pixel is 3 bytes in blue, green, red order,
             // and rows are data.Stride bytes apart.
@@ -210,22 +210,28 @@ namespace TorvaRo.Scanner
             Color c = Color.Empty;
             byte* ptr;
 
-            for (int y = 0; y < data.Height; y++)
+            try
             {
-                ptr = (byte*)((IntPtr)data.Scan0 + y * data.Stride);
-                for (int x = 0; x < data.Width; x++)
+                for (int y = 0; y < data.Height; y++)
                 {
-                    dataPos = x * rgbComponents;
+                    ptr = (byte*)((IntPtr)data.Scan0 + y * data.Stride);
+                    for (int x = 0; x < columns; x++)
+                    {
+                        dataPos = x * rgbComponents;
 
-                    // The scaled value is clamped to 0..255 before the byte cast, so a gain above
-                    // 1 saturates at 255 instead of wrapping.
-                    ptr[dataPos] = (byte)Math.Max(Math.Min(ptr[dataPos] * blue[x], 255), 0);
-                    ptr[dataPos + 1] = (byte)Math.Max(Math.Min(ptr[dataPos + 1] * green[x], 255), 0);
-                    ptr[dataPos + 2] = (byte)Math.Max(Math.Min(ptr[dataPos + 2] * red[x], 255), 0);
+                        // The scaled value is clamped to 0..255 before the byte cast, so a gain
+                        // above 1 saturates at 255 instead of wrapping.
+                        ptr[dataPos] = (byte)Math.Max(Math.Min(ptr[dataPos] * blue[x], 255), 0);
+                        ptr[dataPos + 1] = (byte)Math.Max(Math.Min(ptr[dataPos + 1] * green[x], 255), 0);
+                        ptr[dataPos + 2] = (byte)Math.Max(Math.Min(ptr[dataPos + 2] * red[x], 255), 0);
+                    }
+                    scanRowPosition += stride * 2;
                 }
-                scanRowPosition += stride * 2;
             }
-            aBitmap.UnlockBits(data);
+            finally
+            {
+                aBitmap.UnlockBits(data);
+            }
         }
 
         /// <summary>
@@ -313,6 +319,7 @@ namespace TorvaRo.Scanner
             internalGraphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             internalGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
             internalGraphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighSpeed;
+            internalGraphics.Dispose();
 
             ScanBitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             ScanBitmap.SetResolution(100f, 100f);
@@ -385,16 +392,15 @@ namespace TorvaRo.Scanner
         public static unsafe void UpdateScanImage1200DPI(List<byte> aImageBytes, int aDPI, bool done, int height)
         {            
             int width = getWidth(aDPI);
-            // At 1200 DPI the row offset uses width * 6 bytes per processed row, while N is
-            // counted with width * 3 bytes per row.
-            int data_pos = ScanBitmapRowsProcessed * width * 6;
+            // Each row is width bytes of each colour, width * 3 in all. Rows already drawn are
+            // skipped, and only whole rows make up N.
+            int data_pos = ScanBitmapRowsProcessed * width * 3;
             int size = aImageBytes.Count - data_pos;
             int N = size / width / 3;
-            // N is limited to the bitmap height, not to the rows that remain below
-            // ScanBitmapRowsProcessed.
-            if (N > ScanBitmapInternal.Height)
+            // N is limited to the rows that remain below ScanBitmapRowsProcessed.
+            if (ScanBitmapRowsProcessed + N > ScanBitmapInternal.Height)
             {
-                N = ScanBitmapInternal.Height;
+                N = ScanBitmapInternal.Height - ScanBitmapRowsProcessed;
             }
 
             if (N == 0)
@@ -418,7 +424,7 @@ namespace TorvaRo.Scanner
                     // halves of the row.
                     for (int col = 0; col < data.Width / 2; col++)
                     {
-                        pos = row * data.Stride + col;
+                        pos = data_pos + row * width * 3 + col;
                         dptr = col * 6;
                         lock (aImageBytes)
                         {
@@ -426,7 +432,7 @@ namespace TorvaRo.Scanner
                             ptr[dptr + 1] = aImageBytes[pos + width];
                             ptr[dptr + 2] = aImageBytes[pos];
                         }
-                        pos = row * data.Stride + data.Width / 2 + col;
+                        pos = data_pos + row * width * 3 + data.Width / 2 + col;
                         dptr = dptr + 3;
                         lock (aImageBytes)
                         {
@@ -440,8 +446,12 @@ namespace TorvaRo.Scanner
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                throw;
             }
-            ScanBitmapInternal.UnlockBits(data);
+            finally
+            {
+                ScanBitmapInternal.UnlockBits(data);
+            }
 
             if (g == null)
             {

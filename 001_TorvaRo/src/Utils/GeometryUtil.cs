@@ -25,10 +25,9 @@ namespace TorvaRo.Utils
             List<float> foundPeaks = new List<float>();
             float minDeltaPercentage = .01f;
 
-            // The last element is never compared, so a minimum that occurs only there is not
-            // reported. Lists shorter than two give an empty result. Each index equal to the
-            // minimum adds one entry, so repeated minima repeat in the output.
-            for (int i = 0; i < values.Count - 1; i++)
+            // Every element is compared, and an empty list gives an empty result. Each index equal
+            // to the minimum adds one entry, so repeated minima repeat in the output.
+            for (int i = 0; i < values.Count; i++)
             {
                 float valuesecond = values[i];
                 IEnumerable<float> valueOfMin = values;
@@ -143,7 +142,9 @@ namespace TorvaRo.Utils
             for (int x = 1; x < aNumbers.Count - 1; x++)
             {
                 // For each interior x, walk left while values keep rising toward x and right while
-                // they keep falling.
+                // they keep falling. A side that does not move ends at x itself.
+                largestPeak = x;
+                endOfLargestPeak = x;
                 for (int z = x; z > 0; z--)
                 {
                     if (aNumbers[z - 1] < aNumbers[z])
@@ -200,6 +201,8 @@ namespace TorvaRo.Utils
             //Now find the endpoints of that range
             for (int x = 1; x < aNumbers.Count - 1; x++)
             {
+                firstIndex = x;
+                lastIndex = x;
                 for (int z = x; z > 0; z--)
                 {
                     if (aNumbers[z - 1] > aNumbers[z])
@@ -427,14 +430,14 @@ namespace TorvaRo.Utils
 		}
 		/// <summary>
 		/// Result runs from positive X: right 0, down 90, left 180, up 270. xy (13, 7) with origin
-		/// (10, 10) gives 315. Points sharing a row or column with the origin, and the origin
-		/// itself, match no branch and give 270.
+		/// (10, 10) gives 315. Points on the origin's row or column give 0, 90, 180 or 270, and
+		/// the origin itself gives 270.
 		/// </summary>
 		public static float XYToDegrees(Point xy, Point origin)
 		{
 			double degrees = 0.0;
 
-			if (xy.Y < origin.Y)
+			if (xy.Y <= origin.Y)
 			{
 				if (xy.X > origin.X)
 				{
@@ -454,7 +457,7 @@ namespace TorvaRo.Utils
 			}
 			else if (xy.Y > origin.Y)
 			{
-				if (xy.X > origin.X)
+				if (xy.X >= origin.X)
 				{
 					degrees = (double)((double)(xy.X - origin.X) / (double)(xy.Y - origin.Y));
 					degrees = Math.Atan(-degrees);

@@ -114,6 +114,7 @@ namespace TorvaRo.Scanner.Beta
            }
 
            // Cloned because the shared bitmap is overwritten by the next scan.
+           if (lastBitmap != null) lastBitmap.Dispose();
            lastBitmap = (Bitmap)Shared.ScanBitmapInternal.Clone();
 
            if (Settings.Default.DebugOutput)
@@ -234,8 +235,7 @@ namespace TorvaRo.Scanner.Beta
 
           // Runs only when the range still has the values 100..9000. It narrows the range to the
           // first and last guesses that produced usable columns in any channel and stores that for
-          // the next run. The last loop stops before index 0, and realMax stays 0 if nothing
-          // qualifies.
+          // the next run. When no two guesses did, the range is stored unchanged.
           if ((endData == 9000) && (startData == 100))
           {
             ushort realMin = 0;
@@ -259,6 +259,12 @@ namespace TorvaRo.Scanner.Beta
                 realMax = (ushort)(startData + step * i);
                 break;
               }
+            }
+
+            if (realMax <= realMin)
+            {
+              realMin = (ushort)startData;
+              realMax = (ushort)endData;
             }
 
             startData = realMin;
@@ -422,8 +428,9 @@ namespace TorvaRo.Scanner.Beta
         /// <summary>
         /// For each pixel column and each channel, regresses the zero value on the black score over
         /// scans scoring strictly between 32 and 64. It then solves for the zero that gives target.
-        /// Spans are copied from the first scan. A poor r2 is only logged. The UInt16 cast does not
-        /// clamp a result outside 0..65535.
+        /// Spans are copied from the first scan. A poor r2 is only logged. A column and channel
+        /// with no fit (fewer than two distinct scores) keeps the zero stored for aDpi. The UInt16
+        /// cast does not clamp a result outside 0..65535.
         /// </summary>
         public static CalibrationValues FixZeroLinReg(CalibrationValues[] aCalVals, double target, int aDpi)
         {
@@ -485,7 +492,8 @@ namespace TorvaRo.Scanner.Beta
               Debug.WriteLine("Err");
             }
             Debug.Write("r2," + r2);
-            allCalVals.RedZeros[i] = (UInt16)((target * slope) + intercept);
+            if (!double.IsNaN(slope))
+              allCalVals.RedZeros[i] = (UInt16)((target * slope) + intercept);
 
 
             MathUtil.LinearRegression(blue_score_v_blue_scores.ToArray(), blue_data_v_blue_scores.ToArray(), out r2, out intercept, out slope);
@@ -494,7 +502,8 @@ namespace TorvaRo.Scanner.Beta
               Debug.WriteLine("Err");
             }
             Debug.Write("," + r2);
-            allCalVals.BlueZeros[i] = (UInt16)((target * slope) + intercept);
+            if (!double.IsNaN(slope))
+              allCalVals.BlueZeros[i] = (UInt16)((target * slope) + intercept);
 
             MathUtil.LinearRegression(green_score_v_green_scores.ToArray(), green_data_v_green_scores.ToArray(), out r2, out intercept, out slope);
             if (r2 < .8)
@@ -502,7 +511,8 @@ namespace TorvaRo.Scanner.Beta
               Debug.WriteLine("Err");
             }
             Debug.Write("," + r2);
-            allCalVals.GreenZeros[i] = (UInt16)((target * slope) + intercept);
+            if (!double.IsNaN(slope))
+              allCalVals.GreenZeros[i] = (UInt16)((target * slope) + intercept);
 
             Debug.Write("\r\n");
           }
@@ -513,7 +523,7 @@ namespace TorvaRo.Scanner.Beta
 
         /// <summary>
         /// Works like FixZeroLinReg, but regresses spans against the white score in the 25..245
-        /// window and copies the zeros from the first scan.
+        /// window and copies the zeros from the first scan. A span with no fit keeps the stored one.
         /// </summary>
         public static CalibrationValues FixWhiteLinReg(CalibrationValues[] aCalVals, double target, int aDpi)
         {
@@ -567,21 +577,24 @@ namespace TorvaRo.Scanner.Beta
             {
               Debug.WriteLine("Err");
             }
-            black.RedSpans[i] = (UInt16)((target * slope) + intercept);
+            if (!double.IsNaN(slope))
+              black.RedSpans[i] = (UInt16)((target * slope) + intercept);
 
             MathUtil.LinearRegression(blue_score_v_blue_scores.ToArray(), blue_data_v_blue_scores.ToArray(), out r2, out intercept, out slope);
             if (r2 < .8)
             {
               Debug.WriteLine("Err");
             }
-            black.BlueSpans[i] = (UInt16)((target * slope) + intercept);
+            if (!double.IsNaN(slope))
+              black.BlueSpans[i] = (UInt16)((target * slope) + intercept);
 
             MathUtil.LinearRegression(green_score_v_green_scores.ToArray(), green_data_v_green_scores.ToArray(), out r2, out intercept, out slope);
             if (r2 < .8)
             {
               Debug.WriteLine("Err");
             }
-            black.GreenSpans[i] = (UInt16)((target * slope) + intercept);
+            if (!double.IsNaN(slope))
+              black.GreenSpans[i] = (UInt16)((target * slope) + intercept);
           }
 
           return black;
