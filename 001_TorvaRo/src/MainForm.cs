@@ -1775,7 +1775,7 @@ namespace TorvaRo
         {
             try
             {
-                float length = float.Parse(mnuScanWidthText.Text);
+                double length = double.Parse(mnuScanWidthText.Text);
                 Properties.Settings.Default.PageHeight100DPI = length;
                 Properties.Settings.Default.PageHeight300DPI = length;
                 Properties.Settings.Default.PageHeight600DPI = length;

@@ -64,6 +64,10 @@ namespace TorvaRo.Tests
             Assert.Equal(6.5, Settings.Default.PageHeight300DPI, 5);
             Assert.Equal(6.5, Settings.Default.PageHeight1200DPI, 5);
 
+            length.Text = "7.1";
+            Assert.Equal(710, Scanner.Shared.getHeight(100));
+            Assert.Equal(8520, Scanner.Shared.getHeight(1200));
+
             length.Text = "long";
             Assert.Equal(7.2, Settings.Default.PageHeight100DPI, 5);
             Assert.Equal(7.2, Settings.Default.PageHeight600DPI, 5);
