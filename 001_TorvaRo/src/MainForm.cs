@@ -1150,7 +1150,8 @@ namespace TorvaRo
 
                     AVIWriter newFile = new AVIWriter("wmv3");
                     newFile.Open(Properties.Settings.Default.AutoRepeatVideoFileName, Scanner.Shared.ScanBitmap.Width, Scanner.Shared.ScanBitmap.Height);
-                    newFile.AddFrame((Bitmap)Scanner.Shared.ScanBitmap.Clone());
+                    using (Bitmap frame = (Bitmap)Scanner.Shared.ScanBitmap.Clone())
+                        newFile.AddFrame(frame);
                     newFile.Close();
                 }
                 else if (Properties.Settings.Default.ImageFormat.Equals("PNG", StringComparison.InvariantCultureIgnoreCase))
