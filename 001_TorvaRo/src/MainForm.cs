@@ -482,8 +482,9 @@ namespace TorvaRo
 
 
             UsbDeviceFinder usbFinder = new UsbDeviceFinder(0x04A9, 0x190F);
-            // This open only checks that the device is present; the worker opens its own handle.
-            // If it returns null, the error panel is shown and no worker is started.
+            // This open only checks that the device is present, and its handle is closed again;
+            // the worker opens its own. If it returns null, the error panel is shown and no worker
+            // is started.
             UsbDevice usbDevice = UsbDevice.OpenUsbDevice(usbFinder);
             if (usbDevice == null)
             {
@@ -493,6 +494,7 @@ namespace TorvaRo
                 ucError.BringToFront();
                 return;
             }
+            usbDevice.Close();
             this.progressBar.Visible = true;            
             progressBar.Value = 0;
             progressBar.Maximum = 100;
@@ -1351,6 +1353,7 @@ namespace TorvaRo
             UsbEndpointReader reader = usbDevice.OpenEndpointReader(ReadEndpointID.Ep01);// 0x81
             UsbEndpointWriter writer = usbDevice.OpenEndpointWriter(WriteEndpointID.Ep02, EndpointType.Bulk);// 0x02
             device.ResetDevice();
+            usbDevice.Close();
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -1413,6 +1416,7 @@ namespace TorvaRo
                     {
 
                         Properties.Settings.Default.BlackCalPoints = int.Parse(commandLineArgs[2]);
+                        Properties.Settings.Default.WhiteCalPoints = int.Parse(commandLineArgs[2]);
 
                         // Length counts the executable path at index 0. So 3 or 4 means points
                         // only, with an optional folder at index 3.
@@ -1458,6 +1462,7 @@ namespace TorvaRo
                         // "/Calibrate <dpi> <points> [folder]" or "/Calibrate <dpi> <points> <min>
                         // <max> [folder]". Here index 2 is the DPI and index 3 the sample count.
                         Properties.Settings.Default.BlackCalPoints = int.Parse(commandLineArgs[3]);
+                        Properties.Settings.Default.WhiteCalPoints = int.Parse(commandLineArgs[3]);
                         int minZero = 0;
                         int maxZero = 0;
                         // Length 4 means DPI and points only; 5 adds a folder. Anything longer

@@ -6,7 +6,7 @@
 //   byte of the buffer. The data-ready registers 4 and 5 always read 1.
 // - Bulk reads return the next bytes of the file, starting over at its end; every bulk write
 //   (each scan begins with its table uploads) starts the file over.
-// Other control requests are accepted and change nothing.
+// Other control requests are accepted and change nothing; after Close every control transfer fails.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +29,7 @@ namespace LibUsbDotNet
         private readonly byte[] registers = new byte[256];
         private readonly List<UsbEndpointBase> activeEndpoints = new List<UsbEndpointBase>();
         private long imagePosition;
+        private bool closed;
 
         private ScannerStandIn(string aImagePath)
         {
@@ -80,6 +81,9 @@ namespace LibUsbDotNet
 
         public bool ControlTransfer(ref UsbSetupPacket setupPacket, byte[] buffer, int bufferLength, out int lengthTransferred)
         {
+            lengthTransferred = 0;
+            if (closed)
+                return false;
             if (setupPacket.Request == RequestRegister && setupPacket.RequestType == RequestTypeVendorOut && setupPacket.Value == ValueWriteRegister && bufferLength >= 2)
             {
                 registers[buffer[0]] = buffer[1];
@@ -105,6 +109,15 @@ namespace LibUsbDotNet
             UsbEndpointWriter writer = new UsbEndpointWriter(this);
             activeEndpoints.Add(writer);
             return writer;
+        }
+
+        public override bool Close()
+        {
+            foreach (UsbEndpointBase endpoint in activeEndpoints)
+                endpoint.Abort();
+            activeEndpoints.Clear();
+            closed = true;
+            return true;
         }
 
         /// <summary>Copies up to count bytes of the image from the current position, wrapping at its end.</summary>

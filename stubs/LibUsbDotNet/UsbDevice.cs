@@ -18,6 +18,9 @@ namespace LibUsbDotNet
         public abstract UsbEndpointReader OpenEndpointReader(ReadEndpointID readEndpointID, int readBufferSize = 4096, EndpointType endpointType = EndpointType.Bulk);
 
         public abstract UsbEndpointWriter OpenEndpointWriter(WriteEndpointID writeEndpointID, EndpointType endpointType = EndpointType.Bulk);
+
+        /// <summary>Closes the device's endpoints and the device; its control transfers fail from then on.</summary>
+        public abstract bool Close();
     }
 
     /// <summary>The calls a device opened through the generic driver offers beside UsbDevice's.</summary>

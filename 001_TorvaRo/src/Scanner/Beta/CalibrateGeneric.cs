@@ -169,9 +169,9 @@ namespace TorvaRo.Scanner.Beta
 
           //Calibrate black
           int numScans = Settings.Default.BlackCalPoints;
-          // The white sweep count also comes from BlackCalPoints, so both sweeps always have the
-          // same length.
-          int numBoScans = Settings.Default.BlackCalPoints;
+          // The white sweep count comes from WhiteCalPoints, the count the progress scale above
+          // is shared over.
+          int numBoScans = Settings.Default.WhiteCalPoints;
 
           // Lamp off for the black sweep.
           Settings.Default.IntegratedLamp = false;
