@@ -71,11 +71,11 @@ namespace TorvaRo
 
             string mainFolder = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
 
-            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHanlder(Scan_ProgressChanged);
-            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHanlder(Scan_ProgressChanged);
-            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHanlder(Scan_ProgressChanged);
-            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHanlder(Scan_ProgressChanged);
-            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHanlder(Scan_ProgressChanged);
+            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHandler(Scan_ProgressChanged);
+            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHandler(Scan_ProgressChanged);
+            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHandler(Scan_ProgressChanged);
+            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHandler(Scan_ProgressChanged);
+            BaseScan.ProgressChanged += new BaseScan.ProgressChangedHandler(Scan_ProgressChanged);
 
             backgroundWorker1.WorkerSupportsCancellation = true;
             backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);

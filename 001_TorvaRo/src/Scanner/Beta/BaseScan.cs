@@ -37,8 +37,8 @@ namespace TorvaRo.Scanner.Beta
       }
     }
 
-    static public event ProgressChangedHanlder ProgressChanged;
-    public delegate void ProgressChangedHanlder(ProgressChangedArgs ca);
+    static public event ProgressChangedHandler ProgressChanged;
+    public delegate void ProgressChangedHandler(ProgressChangedArgs ca);
 
     /// <summary>
     /// Throws if nothing has subscribed to ProgressChanged.

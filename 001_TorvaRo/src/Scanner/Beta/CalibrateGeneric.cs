@@ -168,15 +168,15 @@ namespace TorvaRo.Scanner.Beta
           CalibrationValues white;
 
           //Calibrate black
-          int numScans = Settings.Default.BlackCalPoints;
+          int numBlackScans = Settings.Default.BlackCalPoints;
           // The white sweep count comes from WhiteCalPoints, the count the progress scale above
           // is shared over.
-          int numBoScans = Settings.Default.WhiteCalPoints;
+          int numWhiteScans = Settings.Default.WhiteCalPoints;
 
           // Lamp off for the black sweep.
           Settings.Default.IntegratedLamp = false;
 
-          CalibrationValues[] scans = new CalibrationValues[numScans];
+          CalibrationValues[] scans = new CalibrationValues[numBlackScans];
 
           float startData = 0;
           float endData = 0;
@@ -206,12 +206,12 @@ namespace TorvaRo.Scanner.Beta
           // Evenly spaced guesses that never reach endData. For example, 100..9000 over 10 scans
           // gives step 890 and a last guess of 8110.
           float step = (endData - startData) / scans.Length;
-          ushort gues;
+          ushort guess;
 
           for (int i = 0; i < scans.Length; i++)
           {
             myprogress += myscale;
-            aForm.UpdateProgress("Calibrating @ " + aDpi + " DPI", "Scan " + (i + 1) +" of " + (numScans+numBoScans) + "...", (int)myprogress);
+            aForm.UpdateProgress("Calibrating @ " + aDpi + " DPI", "Scan " + (i + 1) +" of " + (numBlackScans+numWhiteScans) + "...", (int)myprogress);
 
             scans[i] = new CalibrationValues(aResetBlack, aDpi);
 
@@ -222,15 +222,15 @@ namespace TorvaRo.Scanner.Beta
               scans[i].whiteOffset = scans[0].whiteOffset;
             }
 
-            gues = (ushort)(startData+step*i);
-            scans[i].ResetCalibrationZeros(gues); 
+            guess = (ushort)(startData+step*i);
+            scans[i].ResetCalibrationZeros(guess); 
 
-            Scan(true, scans[i], backgroundWorker, aDevice, aWriter, aReader, aDpi, gues);
+            Scan(true, scans[i], backgroundWorker, aDevice, aWriter, aReader, aDpi, guess);
           }
 
           // 50 is the score the fitted black zeros aim for, inside the 32..64 window FixZeroLinReg
           // accepts.
-          CalibrationValues blackZeroFixed = FixZeroLinReg(scans.ToArray(), 50, aDpi);
+          CalibrationValues blackZeroFixed = FixZeroLinReg(scans, 50, aDpi);
 
 
           // Runs only when the range still has the values 100..9000. It narrows the range to the
@@ -325,7 +325,7 @@ namespace TorvaRo.Scanner.Beta
           Settings.Default.IntegratedLamp = true;
 
           //Calibrate white
-          scans = new CalibrationValues[numBoScans];
+          scans = new CalibrationValues[numWhiteScans];
 
           // Gains sweep downward from 63000 in equal steps. For example, with 10 scans the guesses
           // are 63000, 56700, and so on down to 6300.
@@ -340,7 +340,7 @@ namespace TorvaRo.Scanner.Beta
           for (int i = 0; i < scans.Length; i++)
           {
             myprogress += myscale;
-            aForm.UpdateProgress("Calibrating @ " + aDpi + " DPI", "Scan " + (i +1+ numScans) + " of " + (numScans+numBoScans) + "...", (int)myprogress);
+            aForm.UpdateProgress("Calibrating @ " + aDpi + " DPI", "Scan " + (i +1+ numBlackScans) + " of " + (numBlackScans+numWhiteScans) + "...", (int)myprogress);
             scans[i] = new CalibrationValues(true, aDpi);
             scans[i].blackOffset = zeroScan.blackOffset;
             scans[i].whiteOffset = zeroScan.whiteOffset;
@@ -350,13 +350,13 @@ namespace TorvaRo.Scanner.Beta
             scans[i].RedZeros = black.RedZeros;
             scans[i].GreenZeros = black.GreenZeros;
 
-            gues = (ushort)(currentData - step * i);
-            scans[i].ResetCalibrationGains(gues);
-            Scan(true, scans[i], backgroundWorker, aDevice, aWriter, aReader, aDpi, gues);
+            guess = (ushort)(currentData - step * i);
+            scans[i].ResetCalibrationGains(guess);
+            Scan(true, scans[i], backgroundWorker, aDevice, aWriter, aReader, aDpi, guess);
           }
 
           // 230 is the white score target, inside the 25..245 window FixWhiteLinReg accepts.
-          CalibrationValues whiteSpanFixed = FixWhiteLinReg(scans.ToArray(), 230, aDpi);
+          CalibrationValues whiteSpanFixed = FixWhiteLinReg(scans, 230, aDpi);
 
           black.BlueSpans = whiteSpanFixed.BlueSpans;
           black.RedSpans = whiteSpanFixed.RedSpans;
@@ -527,7 +527,7 @@ namespace TorvaRo.Scanner.Beta
         /// </summary>
         public static CalibrationValues FixWhiteLinReg(CalibrationValues[] aCalVals, double target, int aDpi)
         {
-          CalibrationValues black = new CalibrationValues(aDpi);
+          CalibrationValues allCalVals = new CalibrationValues(aDpi);
 
           for (int i = 0; i < lastBitmap.Width; i++)
           {
@@ -567,9 +567,9 @@ namespace TorvaRo.Scanner.Beta
             double slope = 0;
             double r2 = 0;
 
-            black.RedZeros[i] = aCalVals[0].RedZeros[i];
-            black.GreenZeros[i] = aCalVals[0].GreenZeros[i];
-            black.BlueZeros[i] = aCalVals[0].BlueZeros[i];
+            allCalVals.RedZeros[i] = aCalVals[0].RedZeros[i];
+            allCalVals.GreenZeros[i] = aCalVals[0].GreenZeros[i];
+            allCalVals.BlueZeros[i] = aCalVals[0].BlueZeros[i];
 
 
             MathUtil.LinearRegression(red_score_v_red_scores.ToArray(), red_data_v_red_scores.ToArray(), out r2, out intercept, out slope);
@@ -578,7 +578,7 @@ namespace TorvaRo.Scanner.Beta
               Debug.WriteLine("Err");
             }
             if (!double.IsNaN(slope))
-              black.RedSpans[i] = (UInt16)((target * slope) + intercept);
+              allCalVals.RedSpans[i] = (UInt16)((target * slope) + intercept);
 
             MathUtil.LinearRegression(blue_score_v_blue_scores.ToArray(), blue_data_v_blue_scores.ToArray(), out r2, out intercept, out slope);
             if (r2 < .8)
@@ -586,7 +586,7 @@ namespace TorvaRo.Scanner.Beta
               Debug.WriteLine("Err");
             }
             if (!double.IsNaN(slope))
-              black.BlueSpans[i] = (UInt16)((target * slope) + intercept);
+              allCalVals.BlueSpans[i] = (UInt16)((target * slope) + intercept);
 
             MathUtil.LinearRegression(green_score_v_green_scores.ToArray(), green_data_v_green_scores.ToArray(), out r2, out intercept, out slope);
             if (r2 < .8)
@@ -594,10 +594,10 @@ namespace TorvaRo.Scanner.Beta
               Debug.WriteLine("Err");
             }
             if (!double.IsNaN(slope))
-              black.GreenSpans[i] = (UInt16)((target * slope) + intercept);
+              allCalVals.GreenSpans[i] = (UInt16)((target * slope) + intercept);
           }
 
-          return black;
+          return allCalVals;
         }
 
 

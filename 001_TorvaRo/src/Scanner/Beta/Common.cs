@@ -544,13 +544,13 @@ namespace TorvaRo.Scanner.Beta
             // This is the last write of the fixed sequence. The reads that follow use a vendor
             // request in the device-to-host direction, type 192, with wLength 2.
             Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 13, 1 });
-            byte[] lp, le;
+            byte[] answer, startingPair;
             int progress;
-            long lq;
-            float lr;
+            long waitStartTicks;
+            float waitSeconds;
 
-            lp = new byte[] { 193, 85 };
-            le = new byte[] { 193, 85 };
+            answer = new byte[] { 193, 85 };
+            startingPair = new byte[] { 193, 85 };
 
             progress = 99;
             // When aDoneScanning is set, 99 is reported once before any status is read, so the bar
@@ -560,23 +560,24 @@ namespace TorvaRo.Scanner.Beta
                 RaiseProgressChangedEvent(progress);
 
 
-            lp = new byte[] { 193, 85 };
+            answer = new byte[] { 193, 85 };
             // The first status read is retried every 30 ms until the transfer succeeds. Only after
-            // that does lp hold an answer from the device that the test below can look at.
-            while (!Shared.USBControlTransferEx(ref aDevice, new byte[] { 192, 4, 142, 1, 34, 1, 2, 0 }, lp))
+            // that does answer hold a reply from the device that the test below can look at.
+            while (!Shared.USBControlTransferEx(ref aDevice, new byte[] { 192, 4, 142, 1, 34, 1, 2, 0 }, answer))
             {
                 Thread.Sleep(30);
             }
 
-            // lq is the start time for the progress estimate, in DateTime ticks, 10,000,000 per
-            // second. lr is the number of seconds after which the estimate bottoms out at 1.
-            lq = DateTime.Now.Ticks;
-            lr = 6.0f;
+            // waitStartTicks is the start time for the progress estimate, in DateTime ticks,
+            // 10,000,000 per second. waitSeconds is the number of seconds after which the estimate
+            // bottoms out at 1.
+            waitStartTicks = DateTime.Now.Ticks;
+            waitSeconds = 6.0f;
 
             // The waiting and the follow-up writes run only when the first byte of the answer is
             // not 200. When it is 200, the method goes straight to the final delay setting without
             // any further progress reports.
-            if (lp[0] != 200)
+            if (answer[0] != 200)
             {
                 Thread.Sleep(5);
                 // Each of these three writes is retried every 30 ms until it succeeds, unlike the
@@ -593,20 +594,20 @@ namespace TorvaRo.Scanner.Beta
 
                 Shared.USBControlTransferDelay = 10;
 
-                // lp is reset to the same pair as le. The loop test then starts out true and the
-                // device is polled at least once, even though lp already holds an answer from the
-                // read above.
-                lp = new byte[] { 193, 85 };
-                le = new byte[] { 193, 85 };
-                // The loop ends only when lp no longer holds the starting pair 193, 85. It
-                // therefore relies on the read below putting the device's answer into lp. If the
-                // device keeps answering with exactly that pair, the loop never ends, and there is
-                // no timeout or cancellation check.
-                while (lp[0] == le[0] && lp[1] == le[1])
+                // answer is reset to the same pair as startingPair. The loop test then starts out
+                // true and the device is polled at least once, even though answer already holds a
+                // reply from the read above.
+                answer = new byte[] { 193, 85 };
+                startingPair = new byte[] { 193, 85 };
+                // The loop ends only when answer no longer holds the starting pair 193, 85. It
+                // therefore relies on the read below putting the device's reply into answer. If
+                // the device keeps answering with exactly that pair, the loop never ends, and there
+                // is no timeout or cancellation check.
+                while (answer[0] == startingPair[0] && answer[1] == startingPair[1])
                 {
                     // Each poll retries the read every 30 ms until the transfer reports success. A
                     // failed transfer therefore only delays the loop and never ends it.
-                    while (!Shared.USBControlTransferEx(ref aDevice, new byte[] { 192, 4, 142, 1, 34, 1, 2, 0 }, lp))
+                    while (!Shared.USBControlTransferEx(ref aDevice, new byte[] { 192, 4, 142, 1, 34, 1, 2, 0 }, answer))
                         Thread.Sleep(30);
 
                     // This short pause keeps the outer loop from polling back to back when the
@@ -617,12 +618,12 @@ namespace TorvaRo.Scanner.Beta
                     // calibration, with the same rule as the single report of 99 above.
                     if (!Calibrating && aDoneScanning)
                     {
-                        // Worked example with lr at 6 seconds: 3 s elapsed gives 100 - 3/6*100 =
-                        // 50, so 50 is reported. At 0 s the raw value is 100 and is clamped to 99.
-                        // At 6 s or later it reaches 0 or below and is clamped to 1. The bar
-                        // counts down because lq is measured before the branch, so the sleeps and
-                        // the three writes above count as elapsed time.
-                        progress = (int)Math.Min(99, Math.Max(1, 100 - (int)(((float)((DateTime.Now.Ticks - lq) / (float)TimeSpan.TicksPerSecond)) / lr * 100)));
+                        // Worked example with waitSeconds at 6 seconds: 3 s elapsed gives 100 -
+                        // 3/6*100 = 50, so 50 is reported. At 0 s the raw value is 100 and is
+                        // clamped to 99. At 6 s or later it reaches 0 or below and is clamped to
+                        // 1. The bar counts down because waitStartTicks is measured before the
+                        // branch, so the sleeps and the three writes above count as elapsed time.
+                        progress = Math.Min(99, Math.Max(1, 100 - (int)((DateTime.Now.Ticks - waitStartTicks) / (float)TimeSpan.TicksPerSecond / waitSeconds * 100)));
                         Debug.WriteLine("status: " + progress);
                         RaiseProgressChangedEvent(progress);
                     }

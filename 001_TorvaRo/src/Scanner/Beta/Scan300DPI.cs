@@ -85,10 +85,10 @@ namespace TorvaRo.Scanner.Beta
             // The total number of image bytes expected, three bytes per pixel over aHeight lines.
             // For a width of 2550 and a height of 3508 it is 26,836,200. The list capacity and the
             // progress scale both use this number.
-            int extraWidth = (int)(Shared.getWidth(300) * 3 * aHeight);
+            int imageByteCount = Shared.getWidth(300) * 3 * aHeight;
             // Capacity is preset to the full image size to avoid regrowing the list during the
             // read. The list is replaced twice more before the loop starts.
-            Shared.bytesRead = new List<byte>(extraWidth);
+            Shared.bytesRead = new List<byte>(imageByteCount);
 
             // The sixth header byte here is 50, and the 64,4,131 write that follows starts with 50
             // as well. The same pairing of a 192 transfer naming a value, followed by a write
@@ -8168,14 +8168,14 @@ namespace TorvaRo.Scanner.Beta
 
             // Any bytes added to the list before this point are discarded, because the list object
             // is replaced.
-            Shared.bytesRead = new List<byte>(extraWidth);
+            Shared.bytesRead = new List<byte>(imageByteCount);
             byte[] chunkSizeBytes = BitConverter.GetBytes(chunkSize);
             float progress = 30f;
             // Reading fills progress from 30 to 100. For the 26,836,200-byte example each byte is
             // worth about 0.0000026 points, and each 53550-byte chunk about 0.14. With a height of
             // 0 this divides by zero and gives float infinity instead of throwing, but the loop
             // then never runs, so the value goes unused.
-            float progressPerByte = 70f / extraWidth;
+            float progressPerByte = 70f / imageByteCount;
             // This value lives in Shared and is not restored here. It therefore stays 10 for every
             // later transfer made through Shared, including those from other scan classes.
             Shared.USBControlTransferDelay = 10;
@@ -8185,7 +8185,7 @@ namespace TorvaRo.Scanner.Beta
                 // reports no progress from here on.
                 RaiseProgressChangedEvent(30f);
             }
-            Shared.bytesRead = new List<byte>(extraWidth);
+            Shared.bytesRead = new List<byte>(imageByteCount);
 
             // Bytes 4 and 5 are overwritten from chunkSize before every read. The other six bytes
             // are sent unchanged on every chunk.
@@ -8235,12 +8235,12 @@ namespace TorvaRo.Scanner.Beta
 				85
 			};
             int bytesDone = 0;
-            // The loop ends only when the chunk total reaches extraWidth or cancellation is
+            // The loop ends only when the chunk total reaches imageByteCount or cancellation is
             // requested. If the status bytes stay zero and nobody cancels, it keeps polling.
             // Because it counts whole chunks, bytesDone ends at the first multiple of chunkSize at
-            // or above extraWidth. For 26,836,200 bytes in chunks of 53550, that is 502 chunks and
-            // 26,882,100 bytes.
-            while (bytesDone < extraWidth)
+            // or above imageByteCount. For 26,836,200 bytes in chunks of 53550, that is 502 chunks
+            // and 26,882,100 bytes.
+            while (bytesDone < imageByteCount)
             {
                 // Re-created on each pass, so every poll starts from {16, 85}.
                 byte[] request3 = new byte[2]

@@ -67,7 +67,7 @@ namespace TorvaRo.Scanner.Beta
             int bytesInARow = Shared.getWidth(aDPI) * 3;
             // As many whole lines as the 16-bit length of one request holds.
             ushort chunkSize = (ushort)(bytesInARow * Math.Max(1, ushort.MaxValue / bytesInARow));
-            int extraWidth = bytesInARow * aHeight;
+            int imageByteCount = bytesInARow * aHeight;
 
             // The tables hold four bytes a pixel over the 1200 DPI width: the zero, low byte
             // first, then the span, low byte first.
@@ -100,8 +100,8 @@ namespace TorvaRo.Scanner.Beta
             }
             CheckCancelled(backgroundWorker);
 
-            Shared.bytesRead = new List<byte>(extraWidth);
-            float progressPerByte = 70f / extraWidth;
+            Shared.bytesRead = new List<byte>(imageByteCount);
+            float progressPerByte = 70f / imageByteCount;
             if (!Common.Calibrating)
             {
                 RaiseProgressChangedEvent(30f);
@@ -114,7 +114,7 @@ namespace TorvaRo.Scanner.Beta
             byte[] status4 = new byte[] { 0, 85 };
             byte[] status5 = new byte[] { 0, 85 };
             int bytesDone = 0;
-            while (bytesDone < extraWidth)
+            while (bytesDone < imageByteCount)
             {
                 Shared.USBControlTransfer(ref aDevice, new byte[] { 192, 4, 142, 1, 34, 3, 2, 0 }, new byte[] { 16, 85 });
                 Shared.USBControlTransfer(ref aDevice, statusRequest4, status4);
