@@ -23,10 +23,9 @@ namespace TorvaRo.Scanner.Beta
         private static byte[] byteMoveForwardAndScanMaybe;
         /// <summary>
         /// Read when the calibration upload is built. Every zero and span array must have at least
-        /// width entries, indexed 0 to width - 1. 0x4b0 is 1200 decimal, the figure in the class
-        /// name.
+        /// width entries, indexed 0 to width - 1.
         /// </summary>
-        public static CalibrationValues CalVals = new CalibrationValues(0x4b0);
+        public static CalibrationValues CalVals = new CalibrationValues(1200);
 
         static Scan1200DPI()
         {
@@ -42,15 +41,15 @@ namespace TorvaRo.Scanner.Beta
         }
 
         /// <summary>
-        /// Scans the full height that getHeight returns for 0x4b0.
+        /// Scans the full height that getHeight returns for 1200.
         /// </summary>
         public static void Execute(BackgroundWorker backgroundWorker, ref IUsbDevice aDevice, ref UsbEndpointWriter aWriter, ref UsbEndpointReader aReader)
         {
-            Execute(TorvaRo.Scanner.Shared.getHeight(0x4b0), backgroundWorker, ref aDevice, ref aWriter, ref aReader);
+            Execute(Shared.getHeight(1200), backgroundWorker, ref aDevice, ref aWriter, ref aReader);
         }
 
         /// <summary>
-        /// aHeight sets how many lines are read; the width always comes from getWidth(0x4b0).
+        /// aHeight sets how many lines are read; the width always comes from getWidth(1200).
         /// Cancellation at nearly every step raises progress -1 and then throws
         /// Exception("Aborted!"). The sequence stops at that point, so the later steps, including
         /// the closing register writes, are not sent.
@@ -59,15 +58,15 @@ namespace TorvaRo.Scanner.Beta
         {
             // Only this check, the next one and the one just before the read buffers skip
             // cancellation while calibrating.
-            if (!TorvaRo.Scanner.Beta.Common.Calibrating && backgroundWorker.CancellationPending)
+            if (!Common.Calibrating && backgroundWorker.CancellationPending)
             {
                 // Progress -1 marks an abort, and every throwing check raises it before the throw.
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            // PreExecute receives the same 0x4b0 and height as the rest of the scan.
-            BaseScan.PreExecute(0x4b0, aHeight);
-            if (!TorvaRo.Scanner.Beta.Common.Calibrating && backgroundWorker.CancellationPending)
+            // PreExecute receives the same DPI and height as the rest of the scan.
+            BaseScan.PreExecute(1200, aHeight);
+            if (!Common.Calibrating && backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
@@ -76,18 +75,18 @@ namespace TorvaRo.Scanner.Beta
             // width of 5,000 gives 5,000 × 3 × 2 = 30,000 bytes. The result has to fit a ushort,
             // so the width must not exceed 10,922; a larger product does not keep its value
             // through the cast.
-            ushort chunkSize = (ushort) ((TorvaRo.Scanner.Shared.getWidth(0x4b0) * 3f) * 2f);
+            ushort chunkSize = (ushort) ((Shared.getWidth(1200) * 3f) * 2f);
             // Total bytes of the image, width × 3 × aHeight. The product is computed in float,
             // which holds whole numbers exactly only up to 16,777,216; above that the count can
             // come out rounded. An aHeight of 0 gives capacity 0, so the read loop never runs.
-            int capacity = (int) ((TorvaRo.Scanner.Shared.getWidth(0x4b0) * 3f) * aHeight);
+            int capacity = (int) ((Shared.getWidth(1200) * 3f) * aHeight);
             // Setup packets follow the USB layout: request type, request, wValue low and high,
             // wIndex low and high, wLength low and high. 0xc0 is a vendor request from device to
             // host, and 0x40 is a vendor request from host to device. Here wIndex is 0x3222, whose
             // high byte 50 is the number that the following write names in its payload. wLength 2
             // matches the two-byte buffer, so changing the buffer size means changing the setup
             // too.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x59, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x59, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -95,22 +94,22 @@ namespace TorvaRo.Scanner.Beta
             }
             // Request 0x83 sends two bytes, a number and then a value, as wLength 2 says. Register
             // 50 receives 0x59 here, 0x4b just before the read loop, and 0x59 again after it.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x59 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x59 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            // 0x65 is 101 ms. The reads before and after this pause are identical: wValue 0x018e,
-            // with 1 in the wIndex high byte.
-            Thread.Sleep(0x65);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
+            // A 101 ms pause. The reads before and after it are identical: wValue 0x018e, with 1
+            // in the wIndex high byte.
+            Thread.Sleep(101);
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -120,13 +119,13 @@ namespace TorvaRo.Scanner.Beta
             // reads 0xbe and writes a new value, then clears a register pair and sends the setup.
             // The pair is 0xc5/0xc6 for the first table, 0xc7/0xc8 for the second and 0xc9/0xca
             // for the third. 0xbe takes 6, 4 and 0 in turn.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xbd, 2, 0 }, new byte[] { 0, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xbd, 2, 0 }, new byte[] { 0, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbd, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbd, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -134,25 +133,25 @@ namespace TorvaRo.Scanner.Beta
             }
             // Register 0xbe is read and then set to 6 before the first table. The second and third
             // tables set it to 4 and 0.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 190, 2, 0 }, new byte[] { 7, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 190, 2, 0 }, new byte[] { 7, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 190, 6 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 190, 6 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc5, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc5, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc6, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc6, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -162,7 +161,7 @@ namespace TorvaRo.Scanner.Beta
             // little-endian as 0x0200 = 512, the length of the table written next (32 rows of 16
             // bytes). Bytes 0 and 1 are 0x0000 here, 0x0200 before the second table and 0x0400
             // before the third, so they advance by one table length each time.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0, 0, 1, 0, 2, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0, 0, 1, 0, 2, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -206,49 +205,49 @@ namespace TorvaRo.Scanner.Beta
              };
             // A bulk write through the endpoint writer, unlike the control transfers around it.
             // The data goes out in the order given, low-numbered bytes first.
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, gammaTable);
+            Shared.USBWriteTransfer(ref aWriter, gammaTable);
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xbd, 2, 0 }, new byte[] { 0, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xbd, 2, 0 }, new byte[] { 0, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbd, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbd, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 190, 2, 0 }, new byte[] { 6, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 190, 2, 0 }, new byte[] { 6, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 190, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 190, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc7, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc7, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 200, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 200, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x82, 0, 1, 0, 8, 0 }, new byte[] { 0, 2, 0, 1, 0, 2, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x82, 0, 1, 0, 8, 0 }, new byte[] { 0, 2, 0, 1, 0, 2, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -256,7 +255,7 @@ namespace TorvaRo.Scanner.Beta
             }
             // Second copy of the same 512 bytes, written inline. It must keep the same length as
             // gammaTable and as the 512 in the setup above.
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, new byte[] { 
+            Shared.USBWriteTransfer(ref aWriter, new byte[] { 
                 150, 20, 53, 28, 235, 33, 168, 38, 200, 42, 123, 46, 219, 49, 249, 52, 
                 227, 55, 161, 58, 57, 61, 178, 63, 14, 66, 81, 68, 127, 70, 152, 72, 
                 159, 74, 150, 76, 126, 78, 88, 80, 37, 82, 230, 83, 157, 85, 73, 87, 
@@ -295,50 +294,50 @@ namespace TorvaRo.Scanner.Beta
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xbd, 2, 0 }, new byte[] { 0, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xbd, 2, 0 }, new byte[] { 0, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbd, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbd, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xbe, 2, 0 }, new byte[] { 4, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xbe, 2, 0 }, new byte[] { 4, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 190, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 190, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc9, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc9, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xca, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xca, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x82, 0, 1, 0, 8, 0 }, new byte[] { 0, 4, 0, 1, 0, 2, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x82, 0, 1, 0, 8, 0 }, new byte[] { 0, 4, 0, 1, 0, 2, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             // Third copy of the 512 bytes, after the setup whose bytes 0 and 1 give 0x0400.
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, new byte[] { 
+            Shared.USBWriteTransfer(ref aWriter, new byte[] { 
                 150, 20, 53, 28, 235, 33, 168, 38, 200, 42, 123, 46, 219, 49, 249, 52, 
                 227, 55, 161, 58, 57, 61, 178, 63, 14, 66, 81, 68, 127, 70, 152, 72, 
                 159, 74, 150, 76, 126, 78, 88, 80, 37, 82, 230, 83, 157, 85, 73, 87, 
@@ -379,44 +378,44 @@ namespace TorvaRo.Scanner.Beta
             }
             // A 1 ms pause after the third gamma table, before the next reads.
             Thread.Sleep(1);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 0, 2, 0 }, new byte[] { 240, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 0, 2, 0 }, new byte[] { 240, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x59, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x59, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x59 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x59 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xcc, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             Thread.Sleep(7);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 10, 2, 0 }, new byte[] { 0xc0, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 10, 2, 0 }, new byte[] { 0xc0, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -425,163 +424,163 @@ namespace TorvaRo.Scanner.Beta
             // Register 0x51 counts from 0 to 7, and each step is followed by 0x5d = 0 and a value
             // in 0x5e. A ninth triple sets 0x51 back to 0 with 0x5e = 0x11. The three writes of
             // each triple stay in this order.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x80 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x80 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 1 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 1 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x8a });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x8a });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 2 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 2 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x23 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x23 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x4c });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x4c });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 5 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 5 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 6 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 6 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0xca });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0xca });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 7 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 7 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x94 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x94 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x51, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x11 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5e, 0x11 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -589,13 +588,13 @@ namespace TorvaRo.Scanner.Beta
             }
             // wValue here is 0x0183, with 1 in its high byte. Registers 20 and 0x15 are written
             // again later through wValue 0x0083, with 0 and 0x80.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 1, 0, 0, 2, 0 }, new byte[] { 20, 0x7f });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 1, 0, 0, 2, 0 }, new byte[] { 20, 0x7f });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 1, 0, 0, 2, 0 }, new byte[] { 0x15, 0x7f });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 1, 0, 0, 2, 0 }, new byte[] { 0x15, 0x7f });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -604,50 +603,50 @@ namespace TorvaRo.Scanner.Beta
             // Four 6-byte writes follow, each after its own setup. Bytes 4 and 5 give the length,
             // 6. Bytes 0 and 1, read little-endian, step through 0x0000, 0x4000, 0x8000 and
             // 0xC000. The same six bytes are written each time.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0, 0, 0x10, 6, 0, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0, 0, 0x10, 6, 0, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             // Must stay six bytes long to match the 6 in the setup above.
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, new byte[] { 0x20, 0xf4, 0x6c, 15, 0x6c, 15 });
+            Shared.USBWriteTransfer(ref aWriter, new byte[] { 0x20, 0xf4, 0x6c, 15, 0x6c, 15 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0x40, 0, 0x10, 6, 0, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0x40, 0, 0x10, 6, 0, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, new byte[] { 0x20, 0xf4, 0x6c, 15, 0x6c, 15 });
+            Shared.USBWriteTransfer(ref aWriter, new byte[] { 0x20, 0xf4, 0x6c, 15, 0x6c, 15 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0x80, 0, 0x10, 6, 0, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0x80, 0, 0x10, 6, 0, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, new byte[] { 0x20, 0xf4, 0x6c, 15, 0x6c, 15 });
+            Shared.USBWriteTransfer(ref aWriter, new byte[] { 0x20, 0xf4, 0x6c, 15, 0x6c, 15 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0xc0, 0, 0x10, 6, 0, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0xc0, 0, 0x10, 6, 0, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, new byte[] { 0x20, 0xf4, 0x6c, 15, 0x6c, 15 });
+            Shared.USBWriteTransfer(ref aWriter, new byte[] { 0x20, 0xf4, 0x6c, 15, 0x6c, 15 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -666,7 +665,7 @@ namespace TorvaRo.Scanner.Beta
             // byte, span low byte, span high byte. Example for a width of 4: this loop puts pixel
             // 0 at bytes 0..3 and pixel 2 at bytes 4..7. The next loop puts pixel 1 at bytes 8..11
             // and pixel 3 at bytes 12..15, 16 bytes in all, which is 4 × width.
-            for (int i = 0; i < (TorvaRo.Scanner.Shared.getWidth(0x4b0) * 2); i += 4)
+            for (int i = 0; i < (Shared.getWidth(1200) * 2); i += 4)
             {
                 // BitConverter follows the machine's byte order, so on little-endian Windows
                 // element 0 is the low byte. Only elements 0 and 1 are copied, so each zero and
@@ -697,7 +696,7 @@ namespace TorvaRo.Scanner.Beta
             // With an odd width, say 3, the first loop's last entry covers bytes 4..7. This loop
             // then starts at byte 6 and overwrites two of those bytes, and calIndex reaches 3, one
             // past the last pixel. The layout therefore needs an even width.
-            for (int j = TorvaRo.Scanner.Shared.getWidth(0x4b0) * 2; j < (TorvaRo.Scanner.Shared.getWidth(0x4b0) * 4); j += 4)
+            for (int j = Shared.getWidth(1200) * 2; j < (Shared.getWidth(1200) * 4); j += 4)
             {
                 byte[] greenZero = BitConverter.GetBytes(CalVals.GreenZeros[calIndex]);
                 byte[] greenSpan = BitConverter.GetBytes(CalVals.GreenSpans[calIndex]);
@@ -725,7 +724,7 @@ namespace TorvaRo.Scanner.Beta
             Thread.Sleep(100);
             // Read request carrying 0xd0 in the wIndex high byte before red. Green uses 0xd1 and
             // blue 210 (0xd2) in the same place.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xd0, 2, 0 }, new byte[] { 10, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xd0, 2, 0 }, new byte[] { 10, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -736,7 +735,7 @@ namespace TorvaRo.Scanner.Beta
             // exact length of the calibration array written next. If the array size changes, these
             // two bytes have to change with it. Bytes 0 to 2, read as a little-endian number, are
             // 0x014000 here, 0x03E000 before green and 0x068000 before blue, each 0x2A000 apart.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0x40, 1, 0x10, 0x40, 0x9f, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0x40, 1, 0x10, 0x40, 0x9f, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -748,1121 +747,1121 @@ namespace TorvaRo.Scanner.Beta
             // colour's values with another colour's payload. No cancellation check follows the
             // bulk writes themselves, so a request made during an upload is acted on only after
             // the next control transfer.
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, redCalibration);
+            Shared.USBWriteTransfer(ref aWriter, redCalibration);
             // With the two pauses after it, this waits 215 ms after the red upload before the next
             // read request. The same 215 ms follows green, and 115 ms follows blue.
             Thread.Sleep(100);
             Thread.Sleep(15);
             Thread.Sleep(100);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xd1, 2, 0 }, new byte[] { 0x1f, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 0xd1, 2, 0 }, new byte[] { 0x1f, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             Thread.Sleep(100);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0xe0, 3, 0x10, 0x40, 0x9f, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0xe0, 3, 0x10, 0x40, 0x9f, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             Thread.Sleep(100);
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, greenCalibration);
+            Shared.USBWriteTransfer(ref aWriter, greenCalibration);
             Thread.Sleep(100);
             Thread.Sleep(15);
             Thread.Sleep(100);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 210, 2, 0 }, new byte[] { 0x34, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 210, 2, 0 }, new byte[] { 0x34, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             Thread.Sleep(100);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0x80, 6, 0x10, 0x40, 0x9f, 0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 130, 0, 1, 0, 8, 0 }, new byte[] { 0, 0x80, 6, 0x10, 0x40, 0x9f, 0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             Thread.Sleep(100);
-            TorvaRo.Scanner.Shared.USBWriteTransfer(ref aWriter, blueCalibration);
+            Shared.USBWriteTransfer(ref aWriter, blueCalibration);
             Thread.Sleep(100);
             Thread.Sleep(15);
             // From here the registers are written one at a time, mostly in rising order, with 1 =
             // 0xa2 and 3 = 0x1f among them. Registers 1 and 3 are changed again just before the
             // read loop.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 1, 0xa2 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 1, 0xa2 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 2, 0xd0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 2, 0xd0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 3, 0x1f });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 3, 0x1f });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 4, 3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 4, 3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 5, 0x48 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 5, 0x48 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 6, 0x58 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 6, 0x58 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 8, 0x10 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 8, 0x10 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 9, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 9, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 10, 0xc0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 10, 0xc0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 12, 0x12 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 12, 0x12 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x11, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x11, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x12, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x12, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x13, 15 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x13, 15 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 20, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 20, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x15, 0x80 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x15, 0x80 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x16, 0x10 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x16, 0x10 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x17, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x17, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x18, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x18, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x19, 1 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x19, 1 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1a, 0x30 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1a, 0x30 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1b, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1b, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1c, 2 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1c, 2 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 30, 0x10 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 30, 0x10 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1f, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x1f, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x20, 8 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x20, 8 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x21, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x21, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x22, 2 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x22, 2 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x23, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x23, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x24, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x24, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x25, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x25, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x26, 0x9a });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x26, 0x9a });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x27, 0xad });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x27, 0xad });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x28, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x28, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x29, 0x77 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x29, 0x77 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x2a, 0x70 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x2a, 0x70 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x2b, 2 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x2b, 2 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x2c, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x2c, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x2d, 0xb0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x2d, 0xb0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3b, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3b, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3c, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3c, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3e, 3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3e, 3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3f, 0x33 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x3f, 0x33 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x40, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x40, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x41, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x41, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x42, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x42, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x43, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x43, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x44, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x44, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x45, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x45, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x46, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x46, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x47, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x47, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x48, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x48, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x49, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x49, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x4f, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x4f, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x52, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x52, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x53, 2 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x53, 2 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x54, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x54, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x55, 6 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x55, 6 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x56, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x56, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x57, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x57, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x58, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x58, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x59, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x59, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5a, 0x1a });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5a, 0x1a });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5b, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5b, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5c, 0xc0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5c, 0xc0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5f, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x5f, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x60, 2 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x60, 2 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x61, 0x20 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x61, 0x20 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x62, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x62, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x63, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x63, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x64, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x64, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x65, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x65, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x66, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x66, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x67, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x67, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x68, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x68, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x69, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x69, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6a, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6a, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6b, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6b, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6c, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6c, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6d, 0xd0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6d, 0xd0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6e, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6e, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6f, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x6f, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x70, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x70, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x71, 8 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x71, 8 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x72, 8 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x72, 8 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x73, 10 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x73, 10 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x74, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x74, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x75, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x75, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x76, 15 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x76, 15 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x77, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x77, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x78, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x78, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x79, 0x9f });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x79, 0x9f });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7a, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7a, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7b, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7b, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7c, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7c, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7e, 0x29 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7e, 0x29 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7f, 0x20 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x7f, 0x20 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x80, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x80, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x81, 0x10 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x81, 0x10 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x82, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x82, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x83, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x83, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x84, 0x33 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x84, 0x33 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x85, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x85, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x86, 0x14 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x86, 0x14 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x87, 0x1b });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x87, 0x1b });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x88, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x88, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x89, 0x65 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x89, 0x65 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8a, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8a, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8b, 5 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8b, 5 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8c, 0x24 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8c, 0x24 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8d, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8d, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8e, 8 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8e, 8 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8f, 0x72 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x8f, 0x72 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x90, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x90, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x91, 6 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x91, 6 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x92, 0x1a });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x92, 0x1a });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x93, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x93, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x94, 0x14 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x94, 0x14 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x95, 0x30 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x95, 0x30 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x96, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x96, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x97, 0xa3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x97, 0xa3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x98, 0x22 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x98, 0x22 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x99, 0x1f });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x99, 0x1f });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9a, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9a, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9b, 0x80 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9b, 0x80 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9c, 0x80 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9c, 0x80 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9d, 0x3f });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9d, 0x3f });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9e, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9e, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9f, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0x9f, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa0, 9 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa0, 9 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa1, 0x30 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa1, 0x30 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa2, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa2, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa3, 4 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa3, 4 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa4, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa4, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa5, 3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa5, 3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa6, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa6, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa7, 8 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa7, 8 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa8, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa8, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa9, 8 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xa9, 8 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xaa, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xaa, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xab, 3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xab, 3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xac, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xac, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xad, 3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xad, 3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xae, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xae, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xaf, 3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xaf, 3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb0, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb0, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb1, 1 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb1, 1 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb2, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb2, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb3, 0x21 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb3, 0x21 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb4, 0x5c });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb4, 0x5c });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb5, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb5, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb6, 0x21 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb6, 0x21 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb7, 0x5c });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb7, 0x5c });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb8, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xb8, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbb, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbb, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbc, 0xff });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbc, 0xff });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbd, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xbd, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 190, 7 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 190, 7 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc3, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc3, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc4, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xc4, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd3, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd3, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd4, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd4, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd5, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd5, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd6, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd6, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd7, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd7, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd8, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd8, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd9, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xd9, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xf8, 1 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xf8, 1 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xf9, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xf9, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xfa, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xfa, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xfb, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xfb, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xfc, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xfc, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xff, 0 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 0xff, 0 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             // Register 50 is read and set to 0x4b for the read; it goes back to 0x59 afterwards.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x59, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x59, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x4b });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x4b });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             // Registers 13 and 15 are written only here, just before the read loop.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 13, 5 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 13, 5 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 1, 2, 0 }, new byte[] { 0xa2, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 1, 2, 0 }, new byte[] { 0xa2, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -1871,13 +1870,13 @@ namespace TorvaRo.Scanner.Beta
             // 0xa3 differs from the 0xa2 written to register 1 during the bulk configuration only
             // in bit 0. Register 1 goes back to 0xa2 after the read loop, so this value holds only
             // for the read.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 1, 0xa3 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 1, 0xa3 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 15, 1 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 15, 1 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -1886,18 +1885,18 @@ namespace TorvaRo.Scanner.Beta
             // Register 3 was set to 0x1f in the bulk block. It becomes 0x83 before the read only
             // when the IntegratedLamp setting is off. No cancellation check sits inside this
             // branch; the check after it runs either way.
-            if (!TorvaRo.Properties.Settings.Default.IntegratedLamp)
+            if (!Properties.Settings.Default.IntegratedLamp)
             {
-                TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 3, 0x83 });
+                Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 3, 0x83 });
             }
             // Like the first two checks of the method, this one is skipped while calibrating. The
             // checks between them abort even during calibration.
-            if (!TorvaRo.Scanner.Beta.Common.Calibrating && backgroundWorker.CancellationPending)
+            if (!Common.Calibrating && backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.bytesRead = new List<byte>(capacity);
+            Shared.bytesRead = new List<byte>(capacity);
             // chunkSize in machine byte order. On little-endian Windows, element 0 is the low
             // byte, as bytes 4 and 5 of readRequest expect.
             byte[] chunkSizeBytes = BitConverter.GetBytes(chunkSize);
@@ -1905,18 +1904,18 @@ namespace TorvaRo.Scanner.Beta
             float progress = 30f;
             // Spreads 70 of the 100 progress points over capacity bytes. With capacity 0 this is
             // infinity, but then the loop that uses it does not run.
-            float progressStep = 70f / ((float) capacity);
+            float progressStep = 70f / capacity;
             // Set only here, just before polling. The setup transfers above ran with its earlier
             // value, and the value is not restored when the method returns.
-            TorvaRo.Scanner.Shared.USBControlTransferDelay = 10;
-            if (!TorvaRo.Scanner.Beta.Common.Calibrating)
+            Shared.USBControlTransferDelay = 10;
+            if (!Common.Calibrating)
             {
                 BaseScan.RaiseProgressChangedEvent(30);
             }
             // A fresh list sized to capacity. UpdateScanImage1200DPI later receives this same
             // list. The capacity is only an initial size, so the extra line read for an odd height
             // still fits.
-            TorvaRo.Scanner.Shared.bytesRead = new List<byte>(capacity);
+            Shared.bytesRead = new List<byte>(capacity);
             // Same layout as the upload payloads above: byte 3 is 0x10, and bytes 4 and 5 hold the
             // length little-endian. Example: 30,000 = 0x7530 gives 0x30 then 0x75.
             byte[] readRequest = new byte[] { 0, 0, 0, 0x10, chunkSizeBytes[0], chunkSizeBytes[1], 0, 0 };
@@ -1936,9 +1935,9 @@ namespace TorvaRo.Scanner.Beta
             {
                 // This read is sent on every pass, before the two status reads, whether or not a
                 // chunk follows.
-                TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 3, 2, 0 }, new byte[] { 0x10, 0x55 });
-                TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, readyCheckSetupA, readyStatusA);
-                TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, readyCheckSetupB, readyStatusB);
+                Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 3, 2, 0 }, new byte[] { 0x10, 0x55 });
+                Shared.USBControlTransfer(ref aDevice, readyCheckSetupA, readyStatusA);
+                Shared.USBControlTransfer(ref aDevice, readyCheckSetupB, readyStatusB);
                 // A chunk is requested only when the first byte of either status reply is nonzero.
                 // Otherwise the pass only reports progress and polls again. The test reads
                 // readyStatusA and readyStatusB after the transfers, so it depends on the replies
@@ -1954,13 +1953,13 @@ namespace TorvaRo.Scanner.Beta
                     // The 8-byte readRequest goes with the setup built in the static constructor,
                     // whose wLength is 8. The read right after asks for the same chunkSize given
                     // in bytes 4 and 5.
-                    TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, byteMoveForwardAndScanMaybe, readRequest);
-                    TorvaRo.Scanner.Shared.USBReadTransferEx(ref aReader, chunkSize);
+                    Shared.USBControlTransfer(ref aDevice, byteMoveForwardAndScanMaybe, readRequest);
+                    Shared.USBReadTransferEx(ref aReader, chunkSize);
                     // Counts the requested size, always two lines' worth, so the sum moves in
                     // steps of chunkSize.
                     totalRead += chunkSize;
                 }
-                if (!TorvaRo.Scanner.Beta.Common.Calibrating)
+                if (!Common.Calibrating)
                 {
                     // Progress runs from 30 to 100 over the read. Example: capacity 1,000,000 and
                     // totalRead 500,000 give 30 + 500,000 × 70 / 1,000,000 = 65. With an odd
@@ -1981,13 +1980,13 @@ namespace TorvaRo.Scanner.Beta
             Thread.Sleep(2);
             // On a cancelled read, this is the last transfer sent before the check below raises -1
             // and throws.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x5b, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x5b, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x59 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x59 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -1995,65 +1994,65 @@ namespace TorvaRo.Scanner.Beta
             }
             // Closing sequence: reads with 1 in wValue's high byte, naming 1 and 0, alternate with
             // 100 ms pauses. Register 1 returns to 0xa2 and register 50 to 0x59 along the way.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xfd, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xfd, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 0, 2, 0 }, new byte[] { 0xf3, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 0, 2, 0 }, new byte[] { 0xf3, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             // Undoes the 0xa3 set before the read loop.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 1, 0xa2 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 1, 0xa2 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             Thread.Sleep(100);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xd5, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xd5, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 0, 2, 0 }, new byte[] { 0x71, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 0, 2, 0 }, new byte[] { 0x71, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             Thread.Sleep(100);
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xd4, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xd4, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 0, 2, 0 }, new byte[] { 0x70, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 0, 2, 0 }, new byte[] { 0x70, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x59, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 0, 0x22, 50, 2, 0 }, new byte[] { 0x59, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
             // Register 50 is set back to 0x59, the same value it held before the read.
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x59 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0x40, 4, 0x83, 0, 0, 0, 2, 0 }, new byte[] { 50, 0x59 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
                 throw new Exception("Aborted!");
             }
-            TorvaRo.Scanner.Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xd4, 0x55 });
+            Shared.USBControlTransfer(ref aDevice, new byte[] { 0xc0, 4, 0x8e, 1, 0x22, 1, 2, 0 }, new byte[] { 0xd4, 0x55 });
             if (backgroundWorker.CancellationPending)
             {
                 BaseScan.RaiseProgressChangedEvent(-1.0f);
@@ -2066,12 +2065,12 @@ namespace TorvaRo.Scanner.Beta
             {
                 // Runs in calibration too, on the same bytesRead. Only the finalize step and the
                 // 100 report are skipped while calibrating.
-                TorvaRo.Scanner.Shared.UpdateScanImage1200DPI(TorvaRo.Scanner.Shared.bytesRead, 0x4b0, true, aHeight);
-                if (!TorvaRo.Scanner.Beta.Common.Calibrating)
+                Shared.UpdateScanImage1200DPI(Shared.bytesRead, 1200, true, aHeight);
+                if (!Common.Calibrating)
                 {
-                    // finalizeImage takes the height first and 0x4b0 second, the reverse of the
+                    // finalizeImage takes the height first and the DPI second, the reverse of the
                     // order of UpdateScanImage1200DPI's last two arguments.
-                    TorvaRo.Scanner.Shared.finalizeImage(aHeight, 0x4b0);
+                    Shared.finalizeImage(aHeight, 1200);
                     // 100 is raised only here. A calibration pass reports no progress at all
                     // except -1, because the 30 and the loop updates are also skipped while
                     // calibrating.
