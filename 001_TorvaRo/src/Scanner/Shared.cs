@@ -201,20 +201,16 @@ namespace TorvaRo.Scanner
             System.Drawing.Imaging.BitmapData data = aBitmap.LockBits(new System.Drawing.Rectangle(0, 0, aBitmap.Width, aBitmap.Height),
                 System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-            int stride = aBitmap.Width;
-
-            int scanRowPosition = 0;
             int dataPos;
             int rgbComponents = 3;
 
-            Color c = Color.Empty;
             byte* ptr;
 
             try
             {
                 for (int y = 0; y < data.Height; y++)
                 {
-                    ptr = (byte*)((IntPtr)data.Scan0 + y * data.Stride);
+                    ptr = (byte*)(data.Scan0 + y * data.Stride);
                     for (int x = 0; x < columns; x++)
                     {
                         dataPos = x * rgbComponents;
@@ -225,7 +221,6 @@ namespace TorvaRo.Scanner
                         ptr[dataPos + 1] = (byte)Math.Max(Math.Min(ptr[dataPos + 1] * green[x], 255), 0);
                         ptr[dataPos + 2] = (byte)Math.Max(Math.Min(ptr[dataPos + 2] * red[x], 255), 0);
                     }
-                    scanRowPosition += stride * 2;
                 }
             }
             finally
@@ -418,7 +413,7 @@ namespace TorvaRo.Scanner
                 long dptr;
                 for (row = 0; row < N; row++)
                 {
-                    ptr = (byte*)((IntPtr)data.Scan0 + row * data.Stride);
+                    ptr = (byte*)(data.Scan0 + row * data.Stride);
                     // Each pass writes two adjacent output pixels. Pixel 2 * col takes column col
                     // and pixel 2 * col + 1 takes column Width / 2 + col, interleaving the two
                     // halves of the row.
@@ -508,7 +503,7 @@ namespace TorvaRo.Scanner
 
             for (int row = 0; row < N; row++)
             {
-                ptr = (byte*)((IntPtr)data.Scan0 + row * data.Stride);
+                ptr = (byte*)(data.Scan0 + row * data.Stride);
                 for (int col = 0; col < data.Width; col++)
                 {
                     // Each scanned row arrives as three planes of width bytes each, red then green
@@ -539,7 +534,7 @@ namespace TorvaRo.Scanner
                 ScanBitmapInternal,
                 0, ScanBitmapRowsProcessed,
                 new Rectangle(0, ScanBitmapRowsProcessed, ScanBitmapInternal.Width, N),
-                GraphicsUnit.Pixel); ;
+                GraphicsUnit.Pixel);
 
             ScanBitmapRowsProcessed = ScanBitmapRowsProcessed + N;
         }
@@ -548,7 +543,7 @@ namespace TorvaRo.Scanner
         {
             // aDPI / 100 is integer division, so 300 DPI gives a width of 2550 and 150 DPI gives
             // 850.
-            ScanBitmap = ((Bitmap)(GraphicsUtil.ResizeImage(ScanBitmap, 850 * (aDPI / 100), aHeight)));
+            ScanBitmap = (Bitmap)GraphicsUtil.ResizeImage(ScanBitmap, 850 * (aDPI / 100), aHeight);
             // The stored resolution is set to the scan DPI after resizing. Until then the bitmaps
             // are tagged as 100 DPI.
             ScanBitmap.SetResolution(aDPI, aDPI);            
