@@ -29,15 +29,13 @@ namespace TorvaRo.Utils
             // to the minimum adds one entry, so repeated minima repeat in the output.
             for (int i = 0; i < values.Count; i++)
             {
-                float valuesecond = values[i];
-                IEnumerable<float> valueOfMin = values;
-                valueOfMin = valueOfMin.Take(values.Count).ToList();
-                float maxValueMin = valueOfMin.Min();
+                float value = values[i];
+                float minValue = values.Min();
                 // Min 98 with max 100 gives 0.02, above the limit, so the 98s are kept. Min 99.5
                 // gives 0.005 and nothing is returned.
-                if ((valuesecond == maxValueMin) && ((1 - valueOfMin.Min() / valueOfMin.Max()) > minDeltaPercentage))
+                if ((value == minValue) && ((1 - minValue / values.Max()) > minDeltaPercentage))
                 {
-                    foundPeaks.Add(valuesecond);
+                    foundPeaks.Add(value);
                 }
             }
 
@@ -94,9 +92,9 @@ namespace TorvaRo.Utils
         {
             float cMaxSlope = -1;
             float cMinSlope = -1;
-            int largestPeak = 0;
-            int largestPeakSize = 0;
-            int endOfLargestPeak = -1;
+            int firstIndex = 0;
+            int size = 0;
+            int lastIndex = -1;
             bool wasHighSlope = false;
             FindPeaksResult findPeaks = new FindPeaksResult();
 
@@ -143,13 +141,13 @@ namespace TorvaRo.Utils
             {
                 // For each interior x, walk left while values keep rising toward x and right while
                 // they keep falling. A side that does not move ends at x itself.
-                largestPeak = x;
-                endOfLargestPeak = x;
+                firstIndex = x;
+                lastIndex = x;
                 for (int z = x; z > 0; z--)
                 {
                     if (aNumbers[z - 1] < aNumbers[z])
                     {
-                        largestPeak = z - 1;
+                        firstIndex = z - 1;
                         cMaxSlope = aNumbers[z];
                     }
                     else
@@ -162,7 +160,7 @@ namespace TorvaRo.Utils
                 {
                     if (aNumbers[z + 1] < aNumbers[z])
                     {
-                        endOfLargestPeak = z + 1;
+                        lastIndex = z + 1;
                         cMinSlope = aNumbers[z];
                     }
                     else
@@ -174,13 +172,13 @@ namespace TorvaRo.Utils
                 // Only a strictly wider span replaces the result, so ties keep the earliest x.
                 // With fewer than three values the all-zero default comes back, which IsValid
                 // rejects. Values 1, 2, 5, 3, 1 give First 0, Middle 2, Last 4.
-                if ((endOfLargestPeak - largestPeak) > largestPeakSize)
+                if ((lastIndex - firstIndex) > size)
                 {
                     findPeaks = new FindPeaksResult();
-                    findPeaks.FirstIndex = largestPeak;
-                    findPeaks.LastIndex = endOfLargestPeak;
+                    findPeaks.FirstIndex = firstIndex;
+                    findPeaks.LastIndex = lastIndex;
                     findPeaks.MiddleIndex = x;
-                    largestPeakSize = endOfLargestPeak - largestPeak;
+                    size = lastIndex - firstIndex;
                 }
             }
 
@@ -249,8 +247,8 @@ namespace TorvaRo.Utils
         /// </summary>
         public static float GetAspectRatio(float canvasWidth, float canvasHeight, float originalWidth, float originalHeight)
         {
-            float widthRatio = (float)canvasWidth / (float)originalWidth;
-            float heightRatio = (float)canvasHeight / (float)originalHeight;
+            float widthRatio = canvasWidth / originalWidth;
+            float heightRatio = canvasHeight / originalHeight;
             return (widthRatio < heightRatio) ? widthRatio : heightRatio;
         }
 
@@ -392,16 +390,12 @@ namespace TorvaRo.Utils
 
 		public static double ToDegree(double radians)
 		{
-			double ret;
-			ret = radians * (180 / Math.PI);
-			return ret;
+			return radians * (180 / Math.PI);
 		}
 
 		public static double ToRadian(double degrees)
 		{
-			double ret;
-			ret = degrees / 180 * Math.PI;
-			return ret;
+			return degrees / 180 * Math.PI;
 		}
 
         public static PointF FindTrueCenterFromRootPointAngle(double angle, float aDistance)
@@ -442,7 +436,7 @@ namespace TorvaRo.Utils
 				if (xy.X > origin.X)
 				{
 //Upper Right \' Quad
-					degrees = (double)((double)(xy.X - origin.X) / (double)(origin.Y - xy.Y));
+					degrees = (double)(xy.X - origin.X) / (origin.Y - xy.Y);
 					degrees = Math.Atan(degrees);
 					degrees = degrees * 180 / Math.PI;
 				}
@@ -450,7 +444,7 @@ namespace TorvaRo.Utils
 				{
 //Upper Left '/ Quad
 					//Upper Left
-					degrees = (double)((double)(origin.X - xy.X) / (double)(origin.Y - xy.Y));
+					degrees = (double)(origin.X - xy.X) / (origin.Y - xy.Y);
 					degrees = Math.Atan(-degrees);
 					degrees = 360 + (degrees * 180 / Math.PI);
 				}
@@ -459,13 +453,13 @@ namespace TorvaRo.Utils
 			{
 				if (xy.X >= origin.X)
 				{
-					degrees = (double)((double)(xy.X - origin.X) / (double)(xy.Y - origin.Y));
+					degrees = (double)(xy.X - origin.X) / (xy.Y - origin.Y);
 					degrees = Math.Atan(-degrees);
 					degrees = 180 + (degrees * 180 / Math.PI);
 				}
 				else if (xy.X < origin.X)
 				{
-					degrees = (double)((double)(origin.X - xy.X) / (double)(xy.Y - origin.Y));
+					degrees = (double)(origin.X - xy.X) / (xy.Y - origin.Y);
 					degrees = Math.Atan(degrees);
 					degrees = 180 + (degrees * 180 / Math.PI);
 				}
@@ -498,7 +492,7 @@ namespace TorvaRo.Utils
 			// Atan2 gives -180 to 180 degrees, and negatives get a full turn added. A direction
 			// along positive X, or identical points, give 360 rather than 0. An end point straight
 			// above the start (smaller Y) gives 270.
-			float angleDegrees = (angleRadians > 0 ? angleRadians : (2 * (float)Math.PI + angleRadians)) * 360 / ((float)2 * (float)Math.PI);
+			float angleDegrees = (angleRadians > 0 ? angleRadians : (2 * (float)Math.PI + angleRadians)) * 360 / (2 * (float)Math.PI);
 
 			return angleDegrees;
 		}

@@ -43,18 +43,17 @@ namespace TorvaRo.Utils
         /// </summary>
         public static void LinearRegression(float[] xVals, int[] yVals, out double rsquared, out double yintercept, out double slope)
         {
-            double[] xList = new double[yVals.Length];
             double[] yList = new double[yVals.Length];
+            double[] xList = new double[yVals.Length];
 
-            // The names cross twice: yList holds xVals and is passed as x, so yVals is still
-            // regressed on xVals. xVals must not be longer than yVals.
+            // yVals is regressed on xVals. xVals must not be longer than yVals.
             for (int x = 0; x < xVals.Length; x ++ )
             {
-                yList[x] = xVals[x];
-                xList[x] = yVals[x];
+                xList[x] = xVals[x];
+                yList[x] = yVals[x];
             }
 
-            LinearRegression(yList, xList, 0, xVals.Length, out rsquared, out yintercept, out slope);
+            LinearRegression(xList, yList, 0, xVals.Length, out rsquared, out yintercept, out slope);
         }
         public static void LinearRegression(double[] xVals, double[] yVals, out double rsquared, out double yintercept, out double slope)
         {
