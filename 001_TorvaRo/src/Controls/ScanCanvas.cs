@@ -54,7 +54,7 @@ namespace TorvaRo.Controls
 
         private Image imgT;
         private Bitmap bufferImage;
-        private Bitmap graphicsB;
+        private Bitmap frameBitmap;
         private Graphics bufferGraphics;
         public int NavigationWindowOffset = 0;
         private double lastLastZoomFactor;
@@ -199,7 +199,7 @@ namespace TorvaRo.Controls
                     int height = Scanner.Shared.getHeight(ScanDPI);
                     // Zoom is chosen so that the scanner's full height at ScanDPI fills the
                     // control height.
-                    this.zoomFactor = (float)this.Height / (float)(height);
+                    this.zoomFactor = (float)this.Height / height;
                     currentX = 0;
                     currentY = 0;
                     SetupNavigationWindow();
@@ -355,14 +355,14 @@ namespace TorvaRo.Controls
                 // The intermediate bitmap is recreated only when the clip-derived size changes;
                 // the previous one is disposed first so repeated repaints do not pile up GDI
                 // handles.
-                if (graphicsB == null || r.Width != graphicsB.Width || r.Height != graphicsB.Height)
+                if (frameBitmap == null || r.Width != frameBitmap.Width || r.Height != frameBitmap.Height)
                 {
-                    if (graphicsB != null) graphicsB.Dispose();
-                    graphicsB = new Bitmap(r.Width, r.Height, e.Graphics);
+                    if (frameBitmap != null) frameBitmap.Dispose();
+                    frameBitmap = new Bitmap(r.Width, r.Height, e.Graphics);
                 }
                 try
                 {
-                    using (Graphics g = Graphics.FromImage(graphicsB))
+                    using (Graphics g = Graphics.FromImage(frameBitmap))
                     {
                         ManuallyPaint(g);
 
@@ -379,7 +379,7 @@ namespace TorvaRo.Controls
                     // The composed frame is drawn unscaled at 0,0, so its pixels line up
                     // one-to-one with the control; OnPaintBackground does nothing, so this draw
                     // must cover everything.
-                    e.Graphics.DrawImageUnscaled(graphicsB, 0, 0);
+                    e.Graphics.DrawImageUnscaled(frameBitmap, 0, 0);
 
                 }
                 catch (Exception ex)
@@ -494,7 +494,7 @@ namespace TorvaRo.Controls
                     selectedArea.Location = new Point((int)(((currentX) * ((double)(thumbnailImage.Width) / (double)(this.BackgroundImage.Width)))) * -1, (int)(((currentY) * ((double)(thumbnailImage.Height) / (double)(this.BackgroundImage.Height)))) * -1);
 
                 }
-                this.Text = ((double)((double)picThumbnail.Height / (double)(this.Height))).ToString();
+                this.Text = ((double)picThumbnail.Height / this.Height).ToString();
                 if (zoomFactor != lastLastZoomFactor)
                 {
                     lastLastZoomFactor = zoomFactor;
@@ -507,7 +507,7 @@ namespace TorvaRo.Controls
 
         public void SetCursorInCenter()
         {
-            this.UpdateThumbnail(new Point((int)(picThumbnail.Width / 2), (int)(picThumbnail.Height / 2)));
+            this.UpdateThumbnail(new Point(picThumbnail.Width / 2, picThumbnail.Height / 2));
         }
 
         public double Zoom
@@ -529,15 +529,15 @@ namespace TorvaRo.Controls
                 // Zoom is also refused once the scale-bar distance falls to 0.5 mm or less, which
                 // sets a ceiling on zooming in; this reads bufferImage, so OnPaint must have run
                 // at least once before Zoom is set.
-                if (GraphicsUtil.PixelsToMM((float)((float)bufferImage.HorizontalResolution / value), DPIWidth) <= 0.5f)
+                if (GraphicsUtil.PixelsToMM((float)(bufferImage.HorizontalResolution / value), DPIWidth) <= 0.5f)
                     return;
 
                 oldZoom = zoomFactor;
                 zoomFactor = value;
 
                 // zoom in on the cursor pos
-                currentX += (float)((float)cursorPos.X / (float)zoomFactor) - (float)((float)cursorPos.X / (float)oldZoom);
-                currentY += (float)((float)cursorPos.Y / (float)zoomFactor) - (float)((float)cursorPos.Y / (float)oldZoom);
+                currentX += cursorPos.X / (float)zoomFactor - cursorPos.X / (float)oldZoom;
+                currentY += cursorPos.Y / (float)zoomFactor - cursorPos.Y / (float)oldZoom;
 
                 // Layout and repaint happen only when the value actually changed, so setting the
                 // same zoom twice does no extra work.
@@ -552,7 +552,7 @@ namespace TorvaRo.Controls
             }
         }
 
-        private void pictureBox1_Paint(object sender, PaintEventArgs e)
+        private void picThumbnail_Paint(object sender, PaintEventArgs e)
         {
             if (this.BackgroundImage == null)
             {
@@ -571,13 +571,13 @@ namespace TorvaRo.Controls
             {
                 // Grid lines are drawn only when the selection box is more than 30 px on average,
                 // and the line alpha grows with box size up to 255, so small cells fade out.
-                double averageaxes = (selectedArea.Height + selectedArea.Width) / 2;
-                if (averageaxes > 30)
+                double averageAxes = (selectedArea.Height + selectedArea.Width) / 2;
+                if (averageAxes > 30)
                 {
                     int gridX = 0;
                     int gridY = 0;
 
-                    using (Pen testGreyPen = new Pen(Color.FromArgb(Math.Min((int)averageaxes, 255), 96, 96, 96), 1))
+                    using (Pen gridPen = new Pen(Color.FromArgb(Math.Min((int)averageAxes, 255), 96, 96, 96), 1))
                     {
                         float verticalCount = (float)picThumbnail.Height / (float)selectedArea.Height;
                         float horizontalCount = (float)picThumbnail.Width / (float)selectedArea.Width;
@@ -586,7 +586,7 @@ namespace TorvaRo.Controls
                         {
                             for (gridX = 0; gridX < horizontalCount; gridX++)
                             {
-                                e.Graphics.DrawRectangle(testGreyPen, new Rectangle(gridX * selectedArea.Width, gridY * selectedArea.Height, selectedArea.Width, selectedArea.Height));
+                                e.Graphics.DrawRectangle(gridPen, new Rectangle(gridX * selectedArea.Width, gridY * selectedArea.Height, selectedArea.Width, selectedArea.Height));
                             }
                         }
                     }
@@ -594,11 +594,11 @@ namespace TorvaRo.Controls
             }
             // At least 1 px, so the selection outline still shows when the box rounds down to
             // zero.
-            int v3 = Math.Max(selectedArea.Height, 1);
+            int height = Math.Max(selectedArea.Height, 1);
             int width = Math.Max(selectedArea.Width, 1);
 
             using (Pen outline = new Pen(Color.White, 3f))
-                e.Graphics.DrawRectangle(outline, new Rectangle(selectedArea.Left, selectedArea.Top, width, v3));
+                e.Graphics.DrawRectangle(outline, new Rectangle(selectedArea.Left, selectedArea.Top, width, height));
         }
 
         /// <summary>
@@ -620,7 +620,7 @@ namespace TorvaRo.Controls
             for (correctY = 0; correctY < picThumbnail.Height + this.selectedArea.Height; correctY += selectedArea.Height)
             {
                 correctX = 0;
-                for (correctX = 0; correctX < picThumbnail.Width + this.selectedArea.Width; correctX += (int)this.selectedArea.Width)
+                for (correctX = 0; correctX < picThumbnail.Width + this.selectedArea.Width; correctX += this.selectedArea.Width)
                 {
                     if (aActualPoint.X >= correctX && aActualPoint.X <= correctX + this.selectedArea.Width &&
                         aActualPoint.Y >= correctY && aActualPoint.Y <= (correctY + selectedArea.Height))
@@ -645,7 +645,7 @@ namespace TorvaRo.Controls
         /// Repaints are held back while dragging: a mouse move turns the timer on and each tick
         /// turns it off after invalidating, so a burst of moves costs one repaint.
         /// </summary>
-        private void pictureTimer_Tick(object sender, EventArgs e)
+        private void refreshTimer_Tick(object sender, EventArgs e)
         {
             refreshTimer.Interval = 10;
             refreshTimer.Enabled = false;
@@ -689,8 +689,8 @@ namespace TorvaRo.Controls
                         if (!skip)
                         {
                             // move the image with the right relation to the navpreview
-                            currentX = (int)((double)mouseDownCurrentX + ((double)(e.X - firstPoint.X) / zoomFactor));
-                            currentY = (int)((double)mouseDownCurrentY + ((double)(e.Y - firstPoint.Y) / zoomFactor));
+                            currentX = (int)(mouseDownCurrentX + (e.X - firstPoint.X) / zoomFactor);
+                            currentY = (int)(mouseDownCurrentY + (e.Y - firstPoint.Y) / zoomFactor);
                             // update selection box
                             selectedArea.Width = (int)((this.Width * ((double)(thumbnailImage.Width) / (double)(this.BackgroundImage.Width))) / zoomFactor);
                             selectedArea.Height = (int)((this.Height * ((double)(thumbnailImage.Height) / (double)(this.BackgroundImage.Height))) / zoomFactor);

@@ -68,7 +68,7 @@ namespace TorvaRo.Controls
             this.picThumbnail.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.picThumbnail.TabIndex = 0;
             this.picThumbnail.TabStop = false;
-            this.picThumbnail.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox1_Paint);
+            this.picThumbnail.Paint += new System.Windows.Forms.PaintEventHandler(this.picThumbnail_Paint);
             this.picThumbnail.MouseDown += new System.Windows.Forms.MouseEventHandler(this.picThumbnail_MouseDown);
             // 
             // mnuZoomThumbnailOptions
@@ -112,7 +112,7 @@ namespace TorvaRo.Controls
             // 
             // refreshTimer
             // 
-            this.refreshTimer.Tick += new System.EventHandler(this.pictureTimer_Tick);
+            this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
             // 
             // ScanCanvas
             // 
