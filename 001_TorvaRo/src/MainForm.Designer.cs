@@ -70,7 +70,7 @@ namespace TorvaRo
             this.mnuCalibrate1200 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
             this.scanLengthToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.mnuScanWidthText = new System.Windows.Forms.ToolStripComboBox();
+            this.mnuRotationLengthText = new System.Windows.Forms.ToolStripComboBox();
             this.mnuLightOptions = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuIntegratedLampEnabled = new System.Windows.Forms.ToolStripComboBox();
             this.resetDeviceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -98,8 +98,8 @@ namespace TorvaRo
             this.scanCanvas1 = new TorvaRo.Controls.ScanCanvas();
             this.status1 = new TorvaRo.Controls.Status();
             this.ucError = new TorvaRo.Controls.Error();
-            this.exportCal = new System.Windows.Forms.SaveFileDialog();
-            this.importCal = new System.Windows.Forms.OpenFileDialog();
+            this.exportSettingsDialog = new System.Windows.Forms.SaveFileDialog();
+            this.importSettingsDialog = new System.Windows.Forms.OpenFileDialog();
             this.applicationSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuExport = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuImport = new System.Windows.Forms.ToolStripMenuItem();
@@ -560,24 +560,24 @@ namespace TorvaRo
             // scanLengthToolStripMenuItem
             // 
             this.scanLengthToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuScanWidthText});
+            this.mnuRotationLengthText});
             this.scanLengthToolStripMenuItem.Name = "scanLengthToolStripMenuItem";
             this.scanLengthToolStripMenuItem.Size = new System.Drawing.Size(704, 90);
             this.scanLengthToolStripMenuItem.Text = "Rotation Length";
             // 
-            // mnuScanWidthText
+            // mnuRotationLengthText
             // 
-            this.mnuScanWidthText.AutoSize = false;
-            this.mnuScanWidthText.DropDownWidth = 550;
-            this.mnuScanWidthText.Font = new System.Drawing.Font("Segoe UI", 50F);
-            this.mnuScanWidthText.IntegralHeight = false;
-            this.mnuScanWidthText.Items.AddRange(new object[] {
+            this.mnuRotationLengthText.AutoSize = false;
+            this.mnuRotationLengthText.DropDownWidth = 550;
+            this.mnuRotationLengthText.Font = new System.Drawing.Font("Segoe UI", 50F);
+            this.mnuRotationLengthText.IntegralHeight = false;
+            this.mnuRotationLengthText.Items.AddRange(new object[] {
             "7.2"});
-            this.mnuScanWidthText.MaxDropDownItems = 6;
-            this.mnuScanWidthText.Name = "mnuScanWidthText";
-            this.mnuScanWidthText.Size = new System.Drawing.Size(420, 183);
-            this.mnuScanWidthText.SelectedIndexChanged += new System.EventHandler(this.mnuScanWidthText_SelectedIndexChanged);
-            this.mnuScanWidthText.TextChanged += new System.EventHandler(this.mnuScanWidthText_TextChanged);
+            this.mnuRotationLengthText.MaxDropDownItems = 6;
+            this.mnuRotationLengthText.Name = "mnuRotationLengthText";
+            this.mnuRotationLengthText.Size = new System.Drawing.Size(420, 183);
+            this.mnuRotationLengthText.SelectedIndexChanged += new System.EventHandler(this.mnuRotationLengthText_SelectedIndexChanged);
+            this.mnuRotationLengthText.TextChanged += new System.EventHandler(this.mnuRotationLengthText_TextChanged);
             // 
             // mnuLightOptions
             // 
@@ -877,15 +877,15 @@ namespace TorvaRo
             this.ucError.Visible = false;
             this.ucError.ContinueClicked += new System.EventHandler(this.Error_ContinueClicked);
             // 
-            // exportCal
+            // exportSettingsDialog
             // 
-            this.exportCal.FileName = "user.config";
-            this.exportCal.Filter = "Application Settings | user.config";
+            this.exportSettingsDialog.FileName = "user.config";
+            this.exportSettingsDialog.Filter = "Application Settings | user.config";
             // 
-            // importCal
+            // importSettingsDialog
             // 
-            this.importCal.FileName = "user.config";
-            this.importCal.Filter = "Application Settings | user.config";
+            this.importSettingsDialog.FileName = "user.config";
+            this.importSettingsDialog.Filter = "Application Settings | user.config";
             // 
             // applicationSettingsToolStripMenuItem
             // 
@@ -1006,9 +1006,9 @@ namespace TorvaRo
         private System.Windows.Forms.ToolStripMenuItem debugToolStripMenuItem;
         private System.Windows.Forms.ToolStripComboBox mnuDebugEnabled;
         private System.Windows.Forms.ToolStripMenuItem scanLengthToolStripMenuItem;
-        private System.Windows.Forms.ToolStripComboBox mnuScanWidthText;
-        private System.Windows.Forms.SaveFileDialog exportCal;
-        private System.Windows.Forms.OpenFileDialog importCal;
+        private System.Windows.Forms.ToolStripComboBox mnuRotationLengthText;
+        private System.Windows.Forms.SaveFileDialog exportSettingsDialog;
+        private System.Windows.Forms.OpenFileDialog importSettingsDialog;
         private System.Windows.Forms.ToolStripMenuItem applicationSettingsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mnuExport;
         private System.Windows.Forms.ToolStripMenuItem mnuImport;

@@ -69,8 +69,6 @@ namespace TorvaRo
 
             scanCanvas1.Dock = DockStyle.Fill;
 
-            string mainFolder = Environment.GetFolderPath(Environment.SpecialFolder.Programs);
-
             BaseScan.ProgressChanged += new BaseScan.ProgressChangedHandler(Scan_ProgressChanged);
             BaseScan.ProgressChanged += new BaseScan.ProgressChangedHandler(Scan_ProgressChanged);
             BaseScan.ProgressChanged += new BaseScan.ProgressChangedHandler(Scan_ProgressChanged);
@@ -89,7 +87,7 @@ namespace TorvaRo
             mnuPromptForFileName.Text = Properties.Settings.Default.PromptForFilename;
             mnuAutoRepeatFilenamePrefix.Text = Properties.Settings.Default.AutoRepeatFilenamePrefix;
 
-            mnuScanWidthText.Text = Properties.Settings.Default.PageHeight100DPI.ToString("##.###");
+            mnuRotationLengthText.Text = Properties.Settings.Default.PageHeight100DPI.ToString("##.###");
 
             // Index 0 is "Enabled" and 1 is "Disabled" in both of these combos.
             mnuIntegratedLampEnabled.SelectedIndex = Properties.Settings.Default.IntegratedLamp ? 0 : 1;
@@ -128,7 +126,7 @@ namespace TorvaRo
                 mnuImageFormat.Font = new Font("Segoe UI", 25);
                 mnuAutoRepeat.Font = new Font("Segoe UI", 25);
                 mnuDebugEnabled.Font = new Font("Segoe UI", 25);
-                mnuScanWidthText.Font = new Font("Segoe UI", 25);
+                mnuRotationLengthText.Font = new Font("Segoe UI", 25);
                 mnuCalibrationOptionsCalPointsCombo.Font = new Font("Segoe UI", 25);
             }
         }
@@ -724,11 +722,11 @@ namespace TorvaRo
             }
             else
             {
-                UsbDeviceFinder usbFinderb = new UsbDeviceFinder(0x04A9, 0x190F);
-                UsbEndpointReader readerb = null;
-                UsbEndpointWriter writerb = null;
-                UsbDevice usbDeviceb = UsbDevice.OpenUsbDevice(usbFinderb);
-                if (usbDeviceb == null)
+                UsbDeviceFinder usbFinder = new UsbDeviceFinder(0x04A9, 0x190F);
+                UsbEndpointReader reader = null;
+                UsbEndpointWriter writer = null;
+                UsbDevice usbDevice = UsbDevice.OpenUsbDevice(usbFinder);
+                if (usbDevice == null)
                 {
                     ucError.BeginInvoke(new Action<string>((value) => { ucError.lblComment.Text = value; }), "Verify that the device is attached via USB and that the drivers have been installed properly.  If this problem persists contact RENTELIO product support.");
                     ucError.BeginInvoke(new Action<string>((value) => { ucError.lblHeader.Text = value; }), "Error connecting to device");
@@ -749,14 +747,14 @@ namespace TorvaRo
                     // Shows 10% of the bar's maximum once the device has opened.
                     progressBar.BeginInvoke(new Action<int>((value) => { progressBar.Value = value; }), new object[] { (int)(progressBar.Maximum * 0.1f) });
 
-                    IUsbDevice device = usbDeviceb as IUsbDevice;
+                    IUsbDevice device = usbDevice as IUsbDevice;
 
                     device.SetConfiguration(1);
                     device.ClaimInterface(0);
 
-                    readerb = usbDeviceb.OpenEndpointReader(ReadEndpointID.Ep01, 512, EndpointType.Bulk);// 0x81
+                    reader = usbDevice.OpenEndpointReader(ReadEndpointID.Ep01, 512, EndpointType.Bulk);// 0x81
 
-                    writerb = usbDeviceb.OpenEndpointWriter(WriteEndpointID.Ep02, EndpointType.Bulk);
+                    writer = usbDevice.OpenEndpointWriter(WriteEndpointID.Ep02, EndpointType.Bulk);
 
 
                     progressBar.BeginInvoke(new Action<int>((value) => { progressBar.Value = value; }), new object[] { 1 });
@@ -770,13 +768,13 @@ namespace TorvaRo
                         // Before the actual scan, the device is initialised and a 100 DPI pass is
                         // run with Common.Calibrating set. Then initialisation runs twice before
                         // the selected resolution is scanned.
-                        Common.ExecuteInit(worker, ref device, ref writerb, ref readerb, false);
+                        Common.ExecuteInit(worker, ref device, ref writer, ref reader, false);
                         Common.Calibrating = true;
-                        Scan100DPI.Execute(100, worker, ref device, ref writerb, ref readerb);
+                        Scan100DPI.Execute(100, worker, ref device, ref writer, ref reader);
                         Common.Calibrating = false;                   
 
-                        Common.ExecuteInit(worker, ref device, ref writerb, ref readerb, false);
-                        Common.ExecuteInit(worker, ref device, ref writerb, ref readerb, false);
+                        Common.ExecuteInit(worker, ref device, ref writer, ref reader, false);
+                        Common.ExecuteInit(worker, ref device, ref writer, ref reader, false);
                         // Mode is compared case-sensitively here ("Quality"), while mnuScan_Click
                         // ignores case.
                         if (Properties.Settings.Default.Mode.Equals("Quality"))
@@ -785,7 +783,7 @@ namespace TorvaRo
                             {
                                 scanCanvas1.DPIWidth = 1200;
                                 scanCanvas1.ScanDPI = 1200;
-                                Scan1200DPI.Execute(worker, ref device, ref writerb, ref readerb);
+                                Scan1200DPI.Execute(worker, ref device, ref writer, ref reader);
                             }
                             else if (Properties.Settings.Default.Resolution.Equals("600 DPI"))
                             {
@@ -795,7 +793,7 @@ namespace TorvaRo
                                 // example, 8000x6000 becomes 4000x3000.
                                 scanCanvas1.DPIWidth = 600;
                                 scanCanvas1.ScanDPI = 600;
-                                Scan1200DPI.Execute(worker, ref device, ref writerb, ref readerb);
+                                Scan1200DPI.Execute(worker, ref device, ref writer, ref reader);
                                 Shared.ScanBitmap.SetResolution(100, 100);
                                 Shared.ScanBitmap = (Bitmap)Utils.GraphicsUtil.ResizeImage(Shared.ScanBitmap,  Shared.ScanBitmap.Width / 2, Shared.ScanBitmap.Height / 2);
                                 Shared.ScanBitmap.SetResolution(600, 600);
@@ -805,7 +803,7 @@ namespace TorvaRo
                             {
                                 scanCanvas1.DPIWidth = 300;
                                 scanCanvas1.ScanDPI = 300;
-                                Scan600DPI.Execute(worker, ref device, ref writerb, ref readerb);
+                                Scan600DPI.Execute(worker, ref device, ref writer, ref reader);
                                 // Quality 300 scans at 600 and halves each side, then tags the
                                 // bitmap 300 DPI.
                                 Shared.ScanBitmap.SetResolution(100, 100);
@@ -816,7 +814,7 @@ namespace TorvaRo
                             {
                                 scanCanvas1.DPIWidth = 100;
                                 scanCanvas1.ScanDPI = 100;
-                                Scan300DPI.Execute(worker, ref device, ref writerb, ref readerb);
+                                Scan300DPI.Execute(worker, ref device, ref writer, ref reader);
                                 // Quality 100 scans at 300 and divides each side by 3, so 3000 px
                                 // becomes 1000 px.
                                 Shared.ScanBitmap.SetResolution(100, 100);
@@ -830,25 +828,25 @@ namespace TorvaRo
                             {
                                 scanCanvas1.DPIWidth = 1200;
                                 scanCanvas1.ScanDPI = 1200;
-                                Scan1200DPI.Execute(worker, ref device, ref writerb, ref readerb);
+                                Scan1200DPI.Execute(worker, ref device, ref writer, ref reader);
                             }
                             else if (Properties.Settings.Default.Resolution.Equals("600 DPI"))
                             {
                                 scanCanvas1.DPIWidth = 600;
                                 scanCanvas1.ScanDPI = 600;
-                                Scan600DPI.Execute(worker, ref device, ref writerb, ref readerb);
+                                Scan600DPI.Execute(worker, ref device, ref writer, ref reader);
                             }
                             else if (Properties.Settings.Default.Resolution.Equals("300 DPI"))
                             {
                                 scanCanvas1.DPIWidth = 300;
                                 scanCanvas1.ScanDPI = 300;
-                                Scan300DPI.Execute(worker, ref device, ref writerb, ref readerb);
+                                Scan300DPI.Execute(worker, ref device, ref writer, ref reader);
                             }
                             else
                             {
                                 scanCanvas1.DPIWidth = 100;
                                 scanCanvas1.ScanDPI = 100;
-                                Scan100DPI.Execute(worker, ref device, ref writerb, ref readerb);
+                                Scan100DPI.Execute(worker, ref device, ref writer, ref reader);
                             }
                         }
                     }
@@ -857,7 +855,7 @@ namespace TorvaRo
                         // On any scan failure, Common.Abort is given the open device and
                         // endpoints. The code then carries on with the same clean-up as a normal
                         // finish.
-                        Common.Abort(worker, device, writerb, readerb);
+                        Common.Abort(worker, device, writer, reader);
                     }
 
                     BeginInvoke(new Action<bool>((value) => { mnuStop.Enabled = value; }), new object[] { false });
@@ -871,7 +869,7 @@ namespace TorvaRo
                     // bitmap on the canvas and hides the status panel.
                     if (backgroundWorker1.CancellationPending)
                     {
-                        Common.ExecuteInit(worker, ref device, ref writerb, ref readerb, true);
+                        Common.ExecuteInit(worker, ref device, ref writer, ref reader, true);
                     }
                     else
                     {
@@ -879,7 +877,7 @@ namespace TorvaRo
                         BeginInvoke(new Action(scanCanvas1.Invalidate));
                         BeginInvoke(new Action(scanCanvas1.BringToFront));
 
-                        Common.ExecuteInit(worker, ref device, ref writerb, ref readerb, true);
+                        Common.ExecuteInit(worker, ref device, ref writer, ref reader, true);
 
                         BeginInvoke(new Action<bool>((value) => { status1.Visible = value; }), new object[] { false });
                     }
@@ -1323,7 +1321,6 @@ namespace TorvaRo
         private void scanCanvas1_DoubleClick(object sender, EventArgs e)
         {
             int resolution = int.Parse(Properties.Settings.Default.Resolution.Replace(" DPI", ""));
-            int width = Scanner.Shared.getWidth(resolution);
             int height = Scanner.Shared.getHeight(resolution);
 
             scanCanvas1.Zoom = (float)scanCanvas1.Height / (float)height;
@@ -1781,7 +1778,7 @@ namespace TorvaRo
         {
             try
             {
-                double length = double.Parse(mnuScanWidthText.Text);
+                double length = double.Parse(mnuRotationLengthText.Text);
                 Properties.Settings.Default.PageHeight100DPI = length;
                 Properties.Settings.Default.PageHeight300DPI = length;
                 Properties.Settings.Default.PageHeight600DPI = length;
@@ -1793,7 +1790,7 @@ namespace TorvaRo
                 Properties.Settings.Default.PageHeight300DPI = 7.2;
                 Properties.Settings.Default.PageHeight600DPI = 7.2;
                 Properties.Settings.Default.PageHeight1200DPI = 7.2;
-                mnuScanWidthText.Text = "7.2";
+                mnuRotationLengthText.Text = "7.2";
             }
 
             if (Properties.Settings.Default.PageHeight100DPI > 7.4)
@@ -1802,32 +1799,32 @@ namespace TorvaRo
                 Properties.Settings.Default.PageHeight300DPI = 7.4;
                 Properties.Settings.Default.PageHeight600DPI = 7.4;
                 Properties.Settings.Default.PageHeight1200DPI = 7.4;
-                mnuScanWidthText.Text = "7.4";
+                mnuRotationLengthText.Text = "7.4";
             }
         }
 
-        private void mnuScanWidthText_TextChanged(object sender, EventArgs e)
+        private void mnuRotationLengthText_TextChanged(object sender, EventArgs e)
         {
             ApplyRotationLength();
         }
 
-        private void mnuScanWidthText_SelectedIndexChanged(object sender, EventArgs e)
+        private void mnuRotationLengthText_SelectedIndexChanged(object sender, EventArgs e)
         {
             ApplyRotationLength();
         }
 
         private void mnuExport_Click(object sender, EventArgs e)
         {
-            exportCal.InitialDirectory = Application.UserAppDataPath;
-            exportCal.Title = "Export Application Settings";
+            exportSettingsDialog.InitialDirectory = Application.UserAppDataPath;
+            exportSettingsDialog.Title = "Export Application Settings";
 
-            if (exportCal.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            if (exportSettingsDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 return;
 
             try
             {
-                ExportSettings(exportCal.FileName);
-                MessageBox.Show("Application settings exported to: " + exportCal.FileName);
+                ExportSettings(exportSettingsDialog.FileName);
+                MessageBox.Show("Application settings exported to: " + exportSettingsDialog.FileName);
             }
             catch (Exception ee)
             {
@@ -1869,16 +1866,16 @@ namespace TorvaRo
 
         private void mnuImport_Click(object sender, EventArgs e)
         {
-            importCal.CheckFileExists = true;
-            importCal.CheckPathExists = true;
-            importCal.Title = "Import Application Settings";
+            importSettingsDialog.CheckFileExists = true;
+            importSettingsDialog.CheckPathExists = true;
+            importSettingsDialog.Title = "Import Application Settings";
 
-            if (importCal.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            if (importSettingsDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 return;
 
             try
             {
-                ImportSettings(importCal.FileName);
+                ImportSettings(importSettingsDialog.FileName);
                 // Restarting reloads settings from the copied user.config.
                 Application.Restart();
             }

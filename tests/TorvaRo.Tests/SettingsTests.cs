@@ -58,7 +58,7 @@ namespace TorvaRo.Tests
         public void RotationLengthFallsBackTo72AndIsCappedAt74()
         {
             MainForm form = Reach.Create();
-            ToolStripComboBox length = Reach.Get<ToolStripComboBox>(form, "mnuScanWidthText");
+            ToolStripComboBox length = Reach.Get<ToolStripComboBox>(form, "mnuRotationLengthText");
 
             length.Text = "6.5";
             Assert.Equal(6.5, Settings.Default.PageHeight300DPI, 5);
