@@ -486,10 +486,7 @@ namespace TorvaRo
             UsbDevice usbDevice = UsbDevice.OpenUsbDevice(usbFinder);
             if (usbDevice == null)
             {
-                ucError.lblHeader.Text = "Error connecting to device";
-                ucError.lblComment.Text = "Verify that the device is attached via USB and that the drivers have been installed properly.  If this problem persists contact RENTELIO product support.";
-                ucError.Visible = true;
-                ucError.BringToFront();
+                ShowConnectionError();
                 return;
             }
             usbDevice.Close();
@@ -1329,6 +1326,17 @@ namespace TorvaRo
             scanCanvas1.Invalidate();
         }
 
+        /// <summary>
+        /// Shows the error panel for a scanner that cannot be opened. Called on the UI thread.
+        /// </summary>
+        private void ShowConnectionError()
+        {
+            ucError.lblHeader.Text = "Error connecting to device";
+            ucError.lblComment.Text = "Verify that the device is attached via USB and that the drivers have been installed properly.  If this problem persists contact RENTELIO product support.";
+            ucError.Visible = true;
+            ucError.BringToFront();
+        }
+
         private void resetDeviceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Uses a different product ID from the one the scan and calibration code opens. If no
@@ -1338,10 +1346,7 @@ namespace TorvaRo
             IUsbDevice device = usbDevice as IUsbDevice;
             if (device == null)
             {
-                ucError.lblHeader.Text = "Error connecting to device";
-                ucError.lblComment.Text = "Verify that the device is attached via USB and that the drivers have been installed properly.  If this problem persists contact RENTELIO product support.";
-                ucError.Visible = true;
-                ucError.BringToFront();
+                ShowConnectionError();
                 return;
             }
 
